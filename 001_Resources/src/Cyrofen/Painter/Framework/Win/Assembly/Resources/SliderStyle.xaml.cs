@@ -1,0 +1,10 @@
+namespace Cyrofen.Painter.Framework.Win.Assembly.Resources
+{
+    public partial class SliderStyle
+    {
+        public SliderStyle()
+        {
+            InitializeComponent();
+        }
+    }
+}
