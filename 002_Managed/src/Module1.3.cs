@@ -12,36 +12,6 @@ using System.Windows;
 
 internal partial class Module1
 {
-	internal static unsafe ObjectContainer* CreateColorIndicatorContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorIndicator* inpBridge)
-	{
-		ObjectContainer* ptr = (ObjectContainer*)@new(4u);
-		bool flag = false;
-		ObjectContainer* result;
-		try
-		{
-			if (ptr != null)
-			{
-				AllocGcHandle((ManagedObjectBase*)ptr);
-				result = ptr;
-				flag = true;
-			}
-			else
-			{
-				result = null;
-				flag = true;
-			}
-		}
-		finally
-		{
-			if (!flag)
-			{
-				delete((void*)ptr);
-			}
-		}
-		SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorIndicator(inpBridge));
-		return result;
-	}
-
 	internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ColorIndicator GetColorIndicatorFromContainer(ObjectContainer* self)
 	{
 		return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.ColorIndicator;
@@ -129,36 +99,6 @@ internal partial class Module1
 	internal static unsafe int GetColorMixerValueB(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self)
 	{
 		return *(int*)((byte*)self + 3156);
-	}
-
-	internal static unsafe ObjectContainer* CreateColorMixerContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* inpBridge)
-	{
-		ObjectContainer* ptr = (ObjectContainer*)@new(4u);
-		bool flag = false;
-		ObjectContainer* result;
-		try
-		{
-			if (ptr != null)
-			{
-				AllocGcHandle((ManagedObjectBase*)ptr);
-				result = ptr;
-				flag = true;
-			}
-			else
-			{
-				result = null;
-				flag = true;
-			}
-		}
-		finally
-		{
-			if (!flag)
-			{
-				delete((void*)ptr);
-			}
-		}
-		SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorMixer(inpBridge));
-		return result;
 	}
 
 	internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ColorMixer GetColorMixerFromContainer(ObjectContainer* self)
@@ -873,36 +813,6 @@ internal partial class Module1
 			num = 0;
 		}
 		return (IDataServices*)num;
-	}
-
-	internal static unsafe ObjectContainer* CreateColorWheelContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorWheel* inpBridge)
-	{
-		ObjectContainer* ptr = (ObjectContainer*)@new(4u);
-		bool flag = false;
-		ObjectContainer* result;
-		try
-		{
-			if (ptr != null)
-			{
-				AllocGcHandle((ManagedObjectBase*)ptr);
-				result = ptr;
-				flag = true;
-			}
-			else
-			{
-				result = null;
-				flag = true;
-			}
-		}
-		finally
-		{
-			if (!flag)
-			{
-				delete((void*)ptr);
-			}
-		}
-		SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorWheel(inpBridge));
-		return result;
 	}
 
 	internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ColorWheel GetColorWheelFromContainer(ObjectContainer* self)

@@ -6,34 +6,6 @@ internal partial class Module1
     {
         return *(Cyrofen.Painter.DataBinding.RecordHandle**)((nint)self + 44);
     }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateLabelContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Label* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.Label(inpBridge));
-        return result;
-    }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.Label AsLabel(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.Label;
@@ -64,45 +36,9 @@ internal partial class Module1
     {
         return *(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer**)((nint)self + 4);
     }
-    internal static unsafe int GetListBoxDefaultWidth(Cyrofen.Painter.Framework.Win.Unmanaged.ListBox* self)
-    {
-        return 120;
-    }
-    internal static unsafe int GetListBoxDefaultHeight(Cyrofen.Painter.Framework.Win.Unmanaged.ListBox* self)
-    {
-        return 23;
-    }
     internal static unsafe Cyrofen.Painter.DataBinding.WString* GetNativeStringValue(std.NativeString* self)
     {
         return *(Cyrofen.Painter.DataBinding.WString**)self;
-    }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateListBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ListBox* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.ListBox(inpBridge));
-        return result;
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ListBox AsListBox(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {
@@ -139,34 +75,6 @@ internal partial class Module1
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetMaskedEditContainer(Cyrofen.Painter.Framework.Win.Unmanaged.MaskedEdit* self)
     {
         return *(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer**)((nint)self + 4);
-    }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateMaskedEditContainer(Cyrofen.Painter.Framework.Win.Unmanaged.MaskedEdit* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.MaskedEdit(inpBridge));
-        return result;
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.MaskedEdit AsMaskedEdit(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {
@@ -206,34 +114,6 @@ internal partial class Module1
     {
         return *(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer**)((nint)self + 4);
     }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreatePanelContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Panel* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.Panel(inpBridge));
-        return result;
-    }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.Panel AsPanel(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.Panel;
@@ -270,34 +150,6 @@ internal partial class Module1
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetRadioButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.RadioButton* self)
     {
         return *(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer**)((nint)self + 4);
-    }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateRadioButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.RadioButton* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.RadioButton(inpBridge));
-        return result;
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.RadioButton AsRadioButton(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {
@@ -367,34 +219,6 @@ internal partial class Module1
     internal static unsafe void ClearSelector(Cyrofen.Painter.Framework.Win.Unmanaged.Selector* self)
     {
         ClearSelectorBase((Cyrofen.Painter.Framework.Selector*)self);
-    }
-    internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateSelectorContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Selector* inpBridge)
-    {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
-        bool completed = false;
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
-        try
-        {
-            if (container != null)
-            {
-                AllocGcHandle((ManagedObjectBase*)container);
-                result = container;
-            }
-            else
-            {
-                result = null;
-            }
-            completed = true;
-        }
-        finally
-        {
-            if (!completed)
-            {
-                delete((void*)container);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)result, new Cyrofen.Painter.Framework.Win.Managed.Selector(inpBridge));
-        return result;
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.Selector AsSelector(Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* self)
     {

@@ -546,25 +546,6 @@ internal unsafe partial class Module1 {
         return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.WPFControlHost;
     }
 
-    internal static Managed.ObjectContainer* CreateWpfControlHostContainer(Unmanaged.WPFControlHost* inpBridge) {
-        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(4u);
-        Managed.ObjectContainer* container = null;
-        bool constructed = false;
-        try {
-            if (memory != null) {
-                AllocGcHandle((ManagedObjectBase*)memory);
-                container = memory;
-            }
-            constructed = true;
-        } finally {
-            if (!constructed) {
-                delete(memory);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)container, new Managed.WPFControlHost(inpBridge));
-        return container;
-    }
-
     internal static Managed.IManagedObject GetManagedObject(Managed.ObjectContainer* container) {
         return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.IManagedObject;
     }
@@ -602,25 +583,6 @@ internal unsafe partial class Module1 {
                 app.setAppServices(new Managed.AppInterface());
             }
         }
-    }
-
-    internal static Managed.ObjectContainer* CreateAppContainer() {
-        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(4u);
-        Managed.ObjectContainer* container = null;
-        bool constructed = false;
-        try {
-            if (memory != null) {
-                AllocGcHandle((ManagedObjectBase*)memory);
-                container = memory;
-            }
-            constructed = true;
-        } finally {
-            if (!constructed) {
-                delete(memory);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)container, new WinAssembly.App());
-        return container;
     }
 
     internal static WinAssembly.App GetAppObject(Managed.ObjectContainer* container) {
@@ -715,25 +677,6 @@ internal unsafe partial class Module1 {
         }
         ManagedObjectBase* holder = *(ManagedObjectBase**)((byte*)view - 8);
         (GetGcHandleTarget(holder) as Managed.ChannelView).Tooltip = new string(text);
-    }
-
-    internal static Managed.ObjectContainer* CreateChannelViewContainer(Unmanaged.ChannelView* inpBridge) {
-        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(4u);
-        Managed.ObjectContainer* container = null;
-        bool constructed = false;
-        try {
-            if (memory != null) {
-                AllocGcHandle((ManagedObjectBase*)memory);
-                container = memory;
-            }
-            constructed = true;
-        } finally {
-            if (!constructed) {
-                delete(memory);
-            }
-        }
-        SetGcHandleTarget((ManagedObjectBase*)container, new Managed.ChannelView(inpBridge));
-        return container;
     }
 
     internal static Managed.ChannelView GetChannelView(Managed.ObjectContainer* container) {

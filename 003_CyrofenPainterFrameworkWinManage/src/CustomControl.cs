@@ -113,40 +113,4 @@ namespace Cyrofen.Painter.Framework.Win.Managed
             GC.SuppressFinalize(this);
         }
     }
-    public class CustomPaletteButton : CustomPaletteButtonHost, Cyrofen.Painter.Framework.Win.Assembly.ICustomPaletteButtonBridge
-    {
-        public unsafe CustomPaletteButton(global::Cyrofen.Painter.Framework.Win.Unmanaged.CustomPaletteButton* pUnmanagedObject) : base(pUnmanagedObject)
-        {
-        }
-        public void invalidate()
-        {
-            mrefManagedObject.invalidate();
-        }
-        public override void create()
-        {
-            base.create();
-        }
-        public virtual int BadgeNumber
-        {
-            set { OnPropertyChanged("BadgeNumber"); }
-        }
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                base.Dispose(false);
-            }
-        }
-    }
 }

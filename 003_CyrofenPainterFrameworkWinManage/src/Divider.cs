@@ -117,28 +117,4 @@ namespace Cyrofen.Painter.Framework.Win.Managed
             GC.SuppressFinalize(this);
         }
     }
-    public class Divider : DividerHost, Cyrofen.Painter.Framework.Win.Assembly.IDividerBridge
-    {
-        public unsafe Divider(global::Cyrofen.Painter.Framework.Win.Unmanaged.Divider* pUnmanagedObject) : base(pUnmanagedObject)
-        {
-        }
-        [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                try
-                {
-                }
-                finally
-                {
-                    base.Dispose(true);
-                }
-            }
-            else
-            {
-                base.Dispose(false);
-            }
-        }
-    }
 }

@@ -1,8 +1,4 @@
 internal partial class Module1 {
-  [System.Runtime.InteropServices.DllImport("", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
-  [System.Security.SuppressUnmanagedCodeSecurity]
-  internal static extern unsafe void delete(void* p0);
-
   internal static unsafe void delete(void* a, void* b) {
   }
 

@@ -10,8 +10,10 @@ using GenericFloatRef = System.Object;
 
 namespace Cyrofen.Painter.Framework.Win.Managed
 {
-    public class Palette : PalettePanel, IPaletteBridge
+    public class Palette : PaletteControl, IPaletteBridge
     {
+        public unsafe Palette(Cyrofen.Painter.Framework.Win.Unmanaged.Palette* pUnmanagedObject) : base(pUnmanagedObject) { }
+
         public virtual void notifyModifierChanged()
         {
             unsafe

@@ -1,6 +1,6 @@
 namespace Cyrofen.Painter.Framework.Win.Managed
 {
-    public class PalettePanel : PaletteBase, IChildControlHost, ICommonPalette
+    public class PalettePanel : PaletteBridgeBase, IChildControlHost, ICommonPalette
 	{
 		public unsafe PalettePanel(Unmanaged.Palette* pUnmanagedObject)
 			: base(pUnmanagedObject)

@@ -63,7 +63,7 @@ public partial class CheckBoxBridge : IFrameworkObjectBridge, INotifyPropertyCha
 		}
 	}
 
-	public virtual TextAlignment TextAlignment
+	public virtual System.Windows.TextAlignment TextAlignment
 	{
 		set
 		{

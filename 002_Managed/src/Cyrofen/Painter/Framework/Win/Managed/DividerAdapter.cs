@@ -96,7 +96,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 				OnPropertyChanged("Visible");
 			}
 		}
-		public virtual TextAlignment TextAlignment
+		public virtual System.Windows.TextAlignment TextAlignment
 		{
 			set
 			{

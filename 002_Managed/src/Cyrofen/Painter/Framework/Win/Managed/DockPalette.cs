@@ -18,6 +18,14 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#endregion
 
+		#region Constructor
+
+		public unsafe DockPalette( Cyrofen.Painter.Framework.Win.Unmanaged.Palette* pUnmanagedObject ):
+			base( pUnmanagedObject )
+		{
+		}
+		#endregion
+
 		#region Native Methods
 
 		[DllImport("user32.dll")]

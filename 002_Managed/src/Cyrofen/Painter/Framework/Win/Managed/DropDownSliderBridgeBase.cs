@@ -116,7 +116,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			}
 		}
 
-		public virtual TextAlignment TextAlignment
+		public virtual System.Windows.TextAlignment TextAlignment
 		{
 			set
 			{

@@ -126,7 +126,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			}
 		}
 
-		public virtual TextAlignment TextAlignment
+		public virtual System.Windows.TextAlignment TextAlignment
 		{
 			set
 			{

@@ -24,7 +24,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#region Constructor
 
-		public unsafe PaletteBridgeBase( Palette* pUnmanagedFrameworkObject )
+		public unsafe PaletteBridgeBase( Cyrofen.Painter.Framework.Win.Unmanaged.Palette* pUnmanagedFrameworkObject )
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
             mrefManagedObject = null;
@@ -111,7 +111,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			}
 		}
 
-		public virtual TextAlignment TextAlignment
+		public virtual System.Windows.TextAlignment TextAlignment
 		{
 			set
 			{
@@ -166,7 +166,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#region Conversion and Dispose
 
-		public static unsafe implicit operator Palette*( PaletteBridgeBase inObject ) => inObject.mpUnmanagedObject;
+		public static unsafe implicit operator Cyrofen.Painter.Framework.Win.Unmanaged.Palette*( PaletteBridgeBase inObject ) => inObject.mpUnmanagedObject;
 
 		public Cyrofen.Painter.Framework.Win.Assembly.DockPalette getManagedObject()
 		{
@@ -194,7 +194,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#region Contexts
 
-		protected unsafe Palette* mpUnmanagedObject;
+		protected unsafe Cyrofen.Painter.Framework.Win.Unmanaged.Palette* mpUnmanagedObject;
 		protected Cyrofen.Painter.Framework.Win.Assembly.DockPalette mrefManagedObject;
 		#endregion
 	}

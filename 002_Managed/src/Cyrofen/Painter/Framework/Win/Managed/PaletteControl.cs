@@ -25,7 +25,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#region Constructor
 
-		public unsafe PaletteControl( Palette* pUnmanagedObject ):
+		public unsafe PaletteControl( Cyrofen.Painter.Framework.Win.Unmanaged.Palette* pUnmanagedObject ):
 			base( pUnmanagedObject )
 		{
 		}
