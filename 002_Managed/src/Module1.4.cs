@@ -68,7 +68,7 @@ internal partial class Module1 {
 	internal static unsafe @std.StringTreeNode._Node* AllocateStringTreeNode(@std.StringAllocator* a, uint _Count) => hyg(_Count, 0);
 	internal static unsafe @std.StringAllocTraits* ReturnStringAllocTraits(@std.StringAllocTraits* a) => a;
 	internal static unsafe void DeleteStringNodeList(@std.StringNodeList* a) {delete(*(void**)((byte*)a+4));}
-	internal static unsafe void DestroyStringTreeSubtree(@std.StringTreeBase* a, @std.StringTreeNode._Node* _Rootnode) {@std.StringTreeNode._Node* _Pnode=_Rootnode;if(_Rootnode->@__isnil==0){do{DestroyStringTreeSubtree(a, _Pnode->@__right);_Pnode=_Pnode->@__parent;@std.StringNodeValue* t=&_Rootnode->@__myval;hyz((@std.StringValueTraits*)t);delete((void*)_Rootnode);_Rootnode=_Pnode;}while((sbyte)_Pnode->@__isnil==0);}}
+	internal static unsafe void DestroyStringTreeSubtree(@std.StringTreeBase* a, @std.StringTreeNode._Node* _Rootnode) {@std.StringTreeNode._Node* _Pnode=_Rootnode;if(_Rootnode->@__isnil==0){do{DestroyStringTreeSubtree(a, _Pnode->@__right);_Pnode=_Pnode->@__left;@std.StringNodeValue* t=&_Rootnode->@__myval;hyz((@std.StringValueTraits*)t);delete((void*)_Rootnode);_Rootnode=_Pnode;}while((sbyte)_Pnode->@__isnil==0);}}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool AreStringHandlesEqual(@std.StringHandle* a, @std.StringHandle* _Right) => ((a->@__pnode == _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]

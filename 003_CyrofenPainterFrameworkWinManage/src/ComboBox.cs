@@ -138,6 +138,20 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         {
             return (short)mrefManagedObject.getSelectedItem();
         }
+        public unsafe string[] getItems()
+        {
+            std.ListBoxItems* items = Module1.GetComboBoxItemsA((Cyrofen.Painter.Framework.ComboBox*)mpUnmanagedObject);
+            Cyrofen.Painter.DataBinding.WString* first = ((Cyrofen.Painter.DataBinding.WString**)items)[0];
+            Cyrofen.Painter.DataBinding.WString* last = ((Cyrofen.Painter.DataBinding.WString**)items)[1];
+            string[] texts = new string[last - first];
+            for (int i = 0; i < texts.Length; i++)
+            {
+                byte* item = (byte*)(first + i);
+                char* text = (*(uint*)(item + 20) >= 8u) ? *(char**)item : (char*)item;
+                texts[i] = new string(text, 0, *(int*)(item + 16));
+            }
+            return texts;
+        }
         public virtual unsafe void notifySelectionChanged(int inIndex)
         {
             Module1.jlz((Cyrofen.Painter.Framework.ComboBox*)mpUnmanagedObject, (short)inIndex);

@@ -28,7 +28,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			mPreviewHeight = (int)Module1.GetImageBufferHeight( inpImageData );
 			OnPropertyChanged( "PreviewWidth" );
 			OnPropertyChanged( "PreviewHeight" );
-			OnPropertyChanged( "Preview" );
 		}
 
 		/// <summary> The position of the preview, as the native object places it. </summary>

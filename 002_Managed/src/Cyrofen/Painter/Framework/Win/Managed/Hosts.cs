@@ -1,7 +1,7 @@
 namespace Cyrofen.Painter.Framework.Win.Managed
 {
-	/// <summary> Bridge of a native Win32 control host. </summary>
-	public class ControlHost : NativeObjectBridge<Cyrofen.Painter.Framework.Object>
+	/// <summary> Bridge of a native Win32 control host, which holds the controls of its child objects. </summary>
+	public class ControlHost : NativeObjectBridge<Cyrofen.Painter.Framework.Object>, Cyrofen.Painter.Framework.Win.Assembly.IChildContainer
 	{
 		public unsafe ControlHost( Cyrofen.Painter.Framework.Object* pUnmanagedObject ) : base( pUnmanagedObject )
 		{

@@ -1,0 +1,22 @@
+using System.Windows.Controls;
+
+namespace Cyrofen.Painter.Framework.Win.Assembly
+{
+    /// <summary>
+    /// A plain container; its children are placed on it by position.
+    /// </summary>
+    public class Container : Canvas
+    {
+        protected IFrameworkObjectBridge mBridge;
+
+        public Container(IFrameworkObjectBridge inBridge)
+        {
+            mBridge = inBridge;
+        }
+
+        public void moveAndSize(long inX, long inY, long inWidth, long inHeight)
+        {
+            ElementPlacement.moveAndSize(this, inX, inY, inWidth, inHeight);
+        }
+    }
+}

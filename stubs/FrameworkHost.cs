@@ -1,0 +1,342 @@
+// Stand-in for the native Painter framework: the framework calls Module1 and the bridges make (getters, notifications, create and destroy).
+using std;
+using DataBinding = Cyrofen.Painter.DataBinding;
+using Framework = Cyrofen.Painter.Framework;
+using Unmanaged = Cyrofen.Painter.Framework.Win.Unmanaged;
+using Utility = Cyrofen.Painter.Utility;
+
+internal unsafe partial class Module1
+{
+    /// <summary> The application's services; the host sets it. </summary>
+    internal static Framework.ICombinedServices* HostAppServices;
+
+    internal static Framework.ICombinedServices* _AppServices()
+    {
+        return HostAppServices;
+    }
+
+    #region Values
+    internal static int fat(Utility.NativeLong* value)
+    {
+        return value->mValue;
+    }
+
+    internal static int NativeLong_GetValue(Utility.NativeLong* value)
+    {
+        return value->mValue;
+    }
+
+    internal static int GetNativeLongValue(Utility.NativeLong* value)
+    {
+        return value->mValue;
+    }
+
+    internal static int GetLongValue(Utility.NativeLong* value)
+    {
+        return value->mValue;
+    }
+
+    internal static float fau(Utility.LayoutFloatBox* value)
+    {
+        return value->mValue;
+    }
+
+    /// <summary> The colour as 0xAARRGGBB. </summary>
+    internal static uint ToPackedColor(Utility.Color* color)
+    {
+        return (uint)(color->mAlpha << 24 | color->mRed << 16 | color->mGreen << 8 | color->mBlue);
+    }
+    #endregion
+
+    #region Create and destroy (Framework::Object)
+    /// <summary> The framework's create() of an object; its bridge calls it before the managed view's create(). </summary>
+    internal static void CreateFrameworkObject(Framework.Object* inpObject)
+    {
+        inpObject->mIsCreated = 1;
+    }
+
+    internal static void lbi(Framework.Object* inpObject)
+    {
+        CreateFrameworkObject(inpObject);
+    }
+
+    internal static void InvokeObjectBase(Framework.Object* inpObject)
+    {
+        CreateFrameworkObject(inpObject);
+    }
+
+    internal static void ReleaseRecentItemObject(Framework.Object* inpObject)
+    {
+        CreateFrameworkObject(inpObject);
+    }
+
+    internal static void lci(Framework.LayerView* inpView)
+    {
+        CreateFrameworkObject((Framework.Object*)inpView);
+    }
+
+    internal static void lcp(Framework.LibraryCollectionView* inpView)
+    {
+        CreateFrameworkObject((Framework.Object*)inpView);
+    }
+
+    internal static void ldu(Framework.BrushDabPreview* inpPreview)
+    {
+        CreateFrameworkObject((Framework.Object*)inpPreview);
+    }
+
+    internal static void RefreshColorMixerControl(ColorMixerControl* inpMixer)
+    {
+        CreateFrameworkObject((Framework.Object*)inpMixer);
+    }
+
+    /// <summary> The framework's destroy of an object. </summary>
+    internal static void DestroyFrameworkObject(Framework.Object* inpObject)
+    {
+        inpObject->mIsCreated = 0;
+    }
+
+    internal static void lbe(Framework.Object* inpObject)
+    {
+        DestroyFrameworkObject(inpObject);
+    }
+
+    internal static void ReleasePaletteObject(Framework.Object* inpObject)
+    {
+        DestroyFrameworkObject(inpObject);
+    }
+
+    internal static void ReleaseFrameworkMenuItem(Framework.MenuItem* inpMenuItem)
+    {
+        DestroyFrameworkObject((Framework.Object*)inpMenuItem);
+    }
+
+    internal static void lgu(Framework.Flyout* inpFlyout)
+    {
+        DestroyFrameworkObject((Framework.Object*)inpFlyout);
+    }
+
+    internal static void DisposeFlyout(Framework.Flyout* inpFlyout)
+    {
+        lgu(inpFlyout);
+    }
+
+    internal static void DisposeSelector(Framework.Selector* inpSelector)
+    {
+        DestroyFrameworkObject((Framework.Object*)inpSelector);
+    }
+
+    internal static void ClearSelectorBase(Framework.Selector* inpSelector)
+    {
+        inpSelector->mIsActive = 0;
+    }
+
+    internal static void RemoveFormatterListener(Framework.FormatterObject* inpFormatter, DataBinding.IDataListener* inpListener)
+    {
+        if (inpFormatter->mpListener == inpListener)
+        {
+            inpFormatter->mpListener = null;
+        }
+    }
+    #endregion
+
+    #region Captions and tooltips
+    internal static void SetCaptionText(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
+    {
+        egy(&inpBinding->mCaption, inCaption, 0u, uint.MaxValue);
+    }
+
+    internal static void SetCaptionBindingText(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
+    {
+        SetCaptionText(inpBinding, inCaption);
+    }
+
+    internal static void fbh(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
+    {
+        SetCaptionText(inpBinding, inCaption);
+    }
+
+    internal static void SetObjectTooltip(Framework.Object* inpObject, StringBuffer* inTooltip)
+    {
+        egy(&inpObject->mTooltip, inTooltip, 0u, uint.MaxValue);
+    }
+
+    internal static void law(Framework.Object* inpObject, StringBuffer* inTooltip)
+    {
+        SetObjectTooltip(inpObject, inTooltip);
+    }
+    #endregion
+
+    #region Controls
+    internal static void FrameworkApi_CheckChanged(Framework.CheckBox* inpCheckBox, bool inChecked)
+    {
+        inpCheckBox->mChecked = inChecked ? (byte)1 : (byte)0;
+    }
+
+    /// <summary> The combo box's selection changed to inIndex. </summary>
+    internal static void jlz(Framework.ComboBox* inpComboBox, short inIndex)
+    {
+        inpComboBox->mSelectedItem = inIndex;
+    }
+
+    internal static bool lhz(Framework.ImageButton* inpButton)
+    {
+        return inpButton->mClickHandled != 0;
+    }
+    #endregion
+
+    #region ColorIndicator
+    internal static void ColorIndicator_NotifyPrimaryColorClick(Framework.ColorIndicator* inpIndicator)
+    {
+        inpIndicator->mPrimaryColorClicks++;
+    }
+
+    internal static void ColorIndicator_NotifySecondaryColorClick(Framework.ColorIndicator* inpIndicator)
+    {
+        inpIndicator->mSecondaryColorClicks++;
+    }
+
+    internal static void ColorIndicator_NotifyPrimaryColorDoubleClick(Framework.ColorIndicator* inpIndicator)
+    {
+        inpIndicator->mPrimaryColorDoubleClicks++;
+    }
+
+    internal static void ColorIndicator_NotifySecondaryColorDoubleClick(Framework.ColorIndicator* inpIndicator)
+    {
+        inpIndicator->mSecondaryColorDoubleClicks++;
+    }
+
+    internal static void ColorIndicator_NotifySwitchSwatchesClick(Framework.ColorIndicator* inpIndicator)
+    {
+        inpIndicator->mSwitchSwatchesClicks++;
+    }
+
+    internal static bool ColorIndicator_get_CircularSwatch(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mCircularSwatch != 0;
+    }
+
+    internal static bool ColorIndicator_get_HasSecondaryColor(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mHasSecondaryColor != 0;
+    }
+
+    internal static bool ColorIndicator_get_HasSwitchColorsButton(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mHasSwitchColorsButton != 0;
+    }
+
+    internal static bool ColorIndicator_get_IsPrimaryColorFocused(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mIsPrimaryColorFocused != 0;
+    }
+
+    internal static float ColorIndicator_get_ActiveStrokeWidth(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mActiveStrokeWidth;
+    }
+
+    internal static float ColorIndicator_get_InactiveStrokeWidth(Framework.ColorIndicator* inpIndicator)
+    {
+        return inpIndicator->mInactiveStrokeWidth;
+    }
+    #endregion
+
+    #region ColorMixer
+    /// <summary> Whether the canvas size changed since the last call. </summary>
+    internal static bool ColorMixer_IsCanvasResized(Unmanaged.ColorMixer* inpMixer)
+    {
+        ColorMixerControl* mixer = (ColorMixerControl*)inpMixer;
+        bool resized = mixer->mShownWidth != mixer->mCanvasWidth || mixer->mShownHeight != mixer->mCanvasHeight;
+        mixer->mShownWidth = mixer->mCanvasWidth;
+        mixer->mShownHeight = mixer->mCanvasHeight;
+        return resized;
+    }
+
+    /// <summary> Copies the canvas rectangle (x, y, width, height) into the BGRA buffer at the same place. </summary>
+    internal static void RenderColorMixerCanvas(Unmanaged.ColorMixer* inpMixer, byte* pBuffer, int stride, int x, int y, int width, int height)
+    {
+        ColorMixerControl* mixer = (ColorMixerControl*)inpMixer;
+        for (int row = y; row < y + height; row++)
+        {
+            uint* source = mixer->mpPixels + row * mixer->mCanvasWidth + x;
+            uint* target = (uint*)(pBuffer + row * stride) + x;
+            memmove(target, source, (uint)width * sizeof(uint));
+        }
+    }
+
+    internal static bool ColorMixerControlLButtonDown(ColorMixerControl* inpMixer, int nX, int nY, int nFlags)
+    {
+        inpMixer->mIsMouseDown = 1;
+        inpMixer->mMouseX = nX;
+        inpMixer->mMouseY = nY;
+        return true;
+    }
+
+    /// <summary> Whether the button was down (the drag ends here). </summary>
+    internal static bool ColorMixerControlLButtonUp(ColorMixerControl* inpMixer, int nX, int nY, int nFlags)
+    {
+        bool wasDown = inpMixer->mIsMouseDown != 0;
+        inpMixer->mIsMouseDown = 0;
+        inpMixer->mMouseX = nX;
+        inpMixer->mMouseY = nY;
+        return wasDown;
+    }
+
+    /// <summary> Follows the mouse while the button is down. </summary>
+    internal static bool ColorMixerControlMouseMove(ColorMixerControl* inpMixer, int nX, int nY, int nFlags)
+    {
+        if (inpMixer->mIsMouseDown == 0)
+        {
+            return false;
+        }
+        inpMixer->mMouseX = nX;
+        inpMixer->mMouseY = nY;
+        return true;
+    }
+    #endregion
+
+    #region TabGroupControl
+    /// <summary> Moves a tab; the selection follows the moved tab. </summary>
+    internal static bool MoveTabBase(Framework.TabGroupControl* inpTabGroup, uint srcIndex, uint dstIndex)
+    {
+        if (srcIndex >= inpTabGroup->mTabCount || dstIndex >= inpTabGroup->mTabCount || srcIndex == dstIndex)
+        {
+            return false;
+        }
+        if (inpTabGroup->mSelectedIndex == srcIndex)
+        {
+            inpTabGroup->mSelectedIndex = dstIndex;
+        }
+        return true;
+    }
+
+    internal static void SelectTabIndexBase(Framework.TabGroupControl* inpTabGroup, uint inIndex, bool expandIfCollapsed)
+    {
+        inpTabGroup->mSelectedIndex = inIndex;
+        if (expandIfCollapsed)
+        {
+            inpTabGroup->mIsCollapsed = 0;
+        }
+    }
+
+    /// <summary> Closes a tab; the selection stays on the same tab, or moves to the one before the closed last tab. </summary>
+    internal static void CloseTabIndexBase(Framework.TabGroupControl* inpTabGroup, uint inIndex)
+    {
+        if (inIndex >= inpTabGroup->mTabCount)
+        {
+            return;
+        }
+        inpTabGroup->mTabCount--;
+        if (inpTabGroup->mSelectedIndex > inIndex || (inpTabGroup->mSelectedIndex == inpTabGroup->mTabCount && inpTabGroup->mSelectedIndex != 0u))
+        {
+            inpTabGroup->mSelectedIndex--;
+        }
+    }
+
+    internal static void SetCollapsedBase(Framework.TabGroupControl* inpTabGroup, bool collapsed)
+    {
+        inpTabGroup->mIsCollapsed = collapsed ? (byte)1 : (byte)0;
+    }
+    #endregion
+}
