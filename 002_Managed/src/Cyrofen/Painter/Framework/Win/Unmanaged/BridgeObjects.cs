@@ -17,12 +17,12 @@ namespace Cyrofen.Painter.Framework.Win.Unmanaged
 	{
 	}
 
-	[StructLayout(LayoutKind.Explicit, Size = 120)]
+	[StructLayout(LayoutKind.Explicit, Size = 3153)]
 	public struct CheckBox
 	{
 	}
 
-	[StructLayout(LayoutKind.Explicit, Size = 3164)]
+	[StructLayout(LayoutKind.Explicit, Size = 3196)]
 	public struct ColorIndicator
 	{
 	}
@@ -75,7 +75,7 @@ namespace Cyrofen.Painter.Framework.Win.Unmanaged
 		public int mStyleType;
 	}
 
-	[StructLayout(LayoutKind.Explicit, Size = 120)]
+	[StructLayout(LayoutKind.Explicit, Size = 3184)]
 	public unsafe struct DropDownSlider
 	{
 		[FieldOffset(4)]
@@ -180,7 +180,7 @@ namespace Cyrofen.Painter.Framework.Win.Unmanaged
 	{
 	}
 
-	[StructLayout(LayoutKind.Explicit, Size = 120)]
+	[StructLayout(LayoutKind.Explicit, Size = 3585)]
 	public struct Selector
 	{
 	}
@@ -220,7 +220,7 @@ namespace Cyrofen.Painter.Framework.Win.Unmanaged
 	{
 	}
 
-	[StructLayout(LayoutKind.Explicit, Size = 16)]
+	[StructLayout(LayoutKind.Explicit, Size = 152)]
 	public struct Win32ControlHost
 	{
 	}
