@@ -279,10 +279,10 @@ namespace Cyrofen.Painter.Framework
 
     /// <summary> The code reads the drawing traits at +3144, the window style at +3212 and the layout object at +3288. </summary>
     /// <summary> The stand-in counts the keyboard modifier changes it is told of. </summary>
-    [StructLayout(LayoutKind.Explicit, Size = 3844)]
+    [StructLayout(LayoutKind.Explicit, Size = 3840)]
     public struct Palette
     {
-        [FieldOffset(3840)]
+        [FieldOffset(3828)]
         public int mModifierChangeCount;
 
         public struct WindowStyle

@@ -124,7 +124,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateImageListViewWrapper(Unmanaged.ImageListView* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -321,7 +321,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateLayerViewWrapper(Unmanaged.LayerView* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -425,7 +425,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateLibraryCollectionWrapper(Unmanaged.LibraryCollectionView* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -506,7 +506,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateLibraryViewWrapper(Unmanaged.LibraryView* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -612,7 +612,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateActiveImageWrapper(Unmanaged.ActiveImage* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -741,7 +741,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateBrushDabPreviewWrapper(Unmanaged.BrushDabPreview* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -814,7 +814,7 @@ internal partial class Module1
 
     internal static unsafe Managed.ObjectContainer* CreateCheckBoxWrapper(Unmanaged.CheckBox* inpBridge)
     {
-        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* container = (Managed.ObjectContainer*)@new(8u);
         bool constructed = false;
         Managed.ObjectContainer* result;
         try
@@ -894,11 +894,13 @@ internal partial class Module1
     internal static unsafe void SetColorIndicatorPrimary(Framework.ColorIndicator* indicator, uint* inColor)
     {
         *(uint*)((byte*)indicator + 3156) = *inColor;
+        GetColorIndicatorFromContainer(GetColorIndicatorContainer((Unmanaged.ColorIndicator*)indicator)).PrimaryColor = *inColor;
     }
 
     internal static unsafe void SetColorIndicatorSecondary(Framework.ColorIndicator* indicator, uint* inColor)
     {
         *(uint*)((byte*)indicator + 3160) = *inColor;
+        GetColorIndicatorFromContainer(GetColorIndicatorContainer((Unmanaged.ColorIndicator*)indicator)).SecondaryColor = *inColor;
     }
 
     internal static unsafe Managed.ObjectContainer* GetColorIndicatorContainer(Unmanaged.ColorIndicator* indicator)

@@ -404,7 +404,7 @@ internal partial class Module1
 
 	internal static unsafe ObjectContainer* CreateSwatchStripContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorSwatchStrip* inpBridge)
 	{
-		ObjectContainer* ptr = (ObjectContainer*)@new(4u);
+		ObjectContainer* ptr = (ObjectContainer*)@new(8u);
 		bool flag = false;
 		ObjectContainer* result;
 		try

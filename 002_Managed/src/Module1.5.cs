@@ -169,7 +169,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateSearchBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.SearchBox* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -257,7 +257,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateSimpleButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.SimpleButton* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -308,7 +308,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateSliderContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Slider* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -352,7 +352,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateStaticImageContainer(Cyrofen.Painter.Framework.Win.Unmanaged.StaticImage* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -466,7 +466,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateTabGroupContainer(Cyrofen.Painter.Framework.Win.Unmanaged.TabGroupControl* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -563,7 +563,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateTreeViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.TreeView* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try
@@ -614,7 +614,7 @@ internal partial class Module1
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateWindowControlContainer(Cyrofen.Painter.Framework.Win.Unmanaged.WindControl* inpBridge)
     {
-        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(4u);
+        Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* container = (Cyrofen.Painter.Framework.Win.Managed.ObjectContainer*)@new(8u);
         bool completed = false;
         Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result;
         try

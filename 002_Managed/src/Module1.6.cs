@@ -47,7 +47,7 @@ internal partial class Module1
 
 	private static unsafe Managed.ObjectContainer* AllocateObjectContainer()
 	{
-		Managed.ObjectContainer* allocated = (Managed.ObjectContainer*)@new(4u);
+		Managed.ObjectContainer* allocated = (Managed.ObjectContainer*)@new(8u);
 		bool constructed = false;
 		Managed.ObjectContainer* container;
 		try

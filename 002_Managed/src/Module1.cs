@@ -204,7 +204,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static Managed.ObjectContainer* CreateControlHostContainer(Unmanaged.Win32ControlHost* inpBridge) {
-        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(8u);
         Managed.ObjectContainer* container = null;
         bool constructed = false;
         try {
@@ -602,7 +602,7 @@ internal unsafe partial class Module1 {
     }
 
     internal static Managed.ObjectContainer* CreateSystemAccessContainer() {
-        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(4u);
+        Managed.ObjectContainer* memory = (Managed.ObjectContainer*)@new(8u);
         Managed.ObjectContainer* container = null;
         bool constructed = false;
         try {

@@ -141,8 +141,8 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe string[] getItems()
         {
             std.ListBoxItems* items = Module1.GetComboBoxItemsA((Cyrofen.Painter.Framework.ComboBox*)mpUnmanagedObject);
-            Cyrofen.Painter.DataBinding.WString* first = ((Cyrofen.Painter.DataBinding.WString**)items)[0];
-            Cyrofen.Painter.DataBinding.WString* last = ((Cyrofen.Painter.DataBinding.WString**)items)[1];
+            std.StringBuffer* first = ((std.StringBuffer**)items)[0];
+            std.StringBuffer* last = ((std.StringBuffer**)items)[1];
             string[] texts = new string[last - first];
             for (int i = 0; i < texts.Length; i++)
             {

@@ -1,5 +1,3 @@
-using System.Windows;
-
 namespace Cyrofen.Painter.Framework.Win.Assembly
 {
     /// <summary>
@@ -22,16 +20,10 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
             ElementPlacement.moveAndSize(this, inX, inY, inWidth, inHeight);
         }
 
-        protected override void OnChecked(RoutedEventArgs e)
+        protected override void OnClick()
         {
-            base.OnChecked(e);
-            mCheckBoxBridge.checkChanged(true);
-        }
-
-        protected override void OnUnchecked(RoutedEventArgs e)
-        {
-            base.OnUnchecked(e);
-            mCheckBoxBridge.checkChanged(false);
+            base.OnClick();
+            mCheckBoxBridge.checkChanged(IsChecked == true);
         }
     }
 }

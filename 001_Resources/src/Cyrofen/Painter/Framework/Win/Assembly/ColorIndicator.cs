@@ -135,6 +135,7 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
                     mColorIndicatorBridge.notify_SecondaryColorClick();
                 }
             }
+            InvalidateVisual();
             e.Handled = true;
         }
 

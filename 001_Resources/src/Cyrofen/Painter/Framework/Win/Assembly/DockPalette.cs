@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Interop;
 
 namespace Cyrofen.Painter.Framework.Win.Assembly
 {
@@ -56,6 +57,15 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
             finally
             {
                 mIsPlacing = false;
+            }
+        }
+
+        protected override void OnSourceInitialized(EventArgs e)
+        {
+            base.OnSourceInitialized(e);
+            if (mDockPaletteBridge != null)
+            {
+                mDockPaletteBridge.HwndSource = (HwndSource)PresentationSource.FromVisual(this);
             }
         }
 

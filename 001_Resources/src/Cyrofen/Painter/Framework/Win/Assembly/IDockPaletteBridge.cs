@@ -1,3 +1,5 @@
+using System.Windows.Interop;
+
 namespace Cyrofen.Painter.Framework.Win.Assembly
 {
     /// <summary>
@@ -8,5 +10,7 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
         bool notifyLocationChanged();
 
         void notifyModifierChanged();
+
+        HwndSource HwndSource { get; set; }
     }
 }

@@ -286,6 +286,34 @@ namespace Cyrofen.Painter.Framework.Win.Managed
             }
         }
 
+        public virtual uint PrimaryColor
+        {
+            set
+            {
+                this.m_PrimaryColor = value;
+                this.m_PrimarySolidColorBrush = makeSolidColorBrush(value);
+                this.m_CurrentPrimaryBrush = this.m_PrimarySolidColorBrush;
+                OnPropertyChanged("PrimaryColorBrush");
+            }
+        }
+
+        public virtual uint SecondaryColor
+        {
+            set
+            {
+                this.m_SecondaryColor = value;
+                this.m_SecondaryColorBrush = makeSolidColorBrush(value);
+                OnPropertyChanged("SecondaryColorBrush");
+            }
+        }
+
+        private static unsafe SolidColorBrush makeSolidColorBrush(uint inColor)
+        {
+            uint alpha, red, green, blue;
+            Module1.SplitArgbChannels(inColor, &alpha, &red, &green, &blue);
+            return new SolidColorBrush(Color.FromArgb((byte)alpha, (byte)red, (byte)green, (byte)blue));
+        }
+
         public virtual unsafe bool CircularSwatch
         {
             [return: MarshalAs(UnmanagedType.U1)]
