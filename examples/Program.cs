@@ -22,7 +22,6 @@ namespace Cyrofen.Painter.Framework.Win.Example
 
 			// Its bridge, as the library's factories create it, then its view.
 			var label = new Managed.Label( (Unmanaged.Label*)native );
-			label.create();
 			label.Caption = "Brush Library";
 			label.moveAndSize( 10, 10, 200, 24 );
 

@@ -2,7 +2,6 @@
 using std;
 using DataBinding = Cyrofen.Painter.DataBinding;
 using Framework = Cyrofen.Painter.Framework;
-using Unmanaged = Cyrofen.Painter.Framework.Win.Unmanaged;
 using Utility = Cyrofen.Painter.Utility;
 
 internal unsafe partial class Module1
@@ -243,28 +242,6 @@ internal unsafe partial class Module1
     #endregion
 
     #region ColorMixer
-    /// <summary> Whether the canvas size changed since the last call. </summary>
-    internal static bool ColorMixer_IsCanvasResized(Unmanaged.ColorMixer* inpMixer)
-    {
-        ColorMixerControl* mixer = (ColorMixerControl*)inpMixer;
-        bool resized = mixer->mShownWidth != mixer->mCanvasWidth || mixer->mShownHeight != mixer->mCanvasHeight;
-        mixer->mShownWidth = mixer->mCanvasWidth;
-        mixer->mShownHeight = mixer->mCanvasHeight;
-        return resized;
-    }
-
-    /// <summary> Copies the canvas rectangle (x, y, width, height) into the BGRA buffer at the same place. </summary>
-    internal static void RenderColorMixerCanvas(Unmanaged.ColorMixer* inpMixer, byte* pBuffer, int stride, int x, int y, int width, int height)
-    {
-        ColorMixerControl* mixer = (ColorMixerControl*)inpMixer;
-        for (int row = y; row < y + height; row++)
-        {
-            uint* source = mixer->mpPixels + row * mixer->mCanvasWidth + x;
-            uint* target = (uint*)(pBuffer + row * stride) + x;
-            memmove(target, source, (uint)width * sizeof(uint));
-        }
-    }
-
     internal static bool ColorMixerControlLButtonDown(ColorMixerControl* inpMixer, int nX, int nY, int nFlags)
     {
         inpMixer->mIsMouseDown = 1;

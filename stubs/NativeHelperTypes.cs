@@ -80,8 +80,7 @@ internal unsafe struct MenuItemSharedRef
 #region Colour mixer
 /// <summary>
 /// Native colour mixer control. The code reads the canvas size at +3152/+3156 and the canvas interface at +3164.
-/// The stand-in keeps the canvas pixels (BGRA, mCanvasWidth per row), the size last reported as resized,
-/// and the mouse state.
+/// The stand-in keeps the canvas pixels (BGRA, mCanvasWidth per row) and the mouse state.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 3200)]
 internal unsafe struct ColorMixerControl
@@ -94,12 +93,6 @@ internal unsafe struct ColorMixerControl
 
     [FieldOffset(3164)]
     public IColorMixCanvas* mpCanvas;
-
-    [FieldOffset(3172)]
-    public int mShownWidth;
-
-    [FieldOffset(3176)]
-    public int mShownHeight;
 
     [FieldOffset(3180)]
     public uint* mpPixels;

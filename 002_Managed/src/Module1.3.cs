@@ -68,6 +68,29 @@ internal partial class Module1
 		(GetGcHandleTarget(*(ManagedObjectBase**)((byte*)self + 3228)) as Cyrofen.Painter.Framework.Win.Managed.ColorMixer).RenderCanvas(updateRect);
 	}
 
+	/// <summary> Whether the canvas size changed since the last call. </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static unsafe bool ColorMixer_IsCanvasResized(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self)
+	{
+		ColorMixerControl* mixer = (ColorMixerControl*)self;
+		bool resized = self->mShownWidth != mixer->mCanvasWidth || self->mShownHeight != mixer->mCanvasHeight;
+		self->mShownWidth = mixer->mCanvasWidth;
+		self->mShownHeight = mixer->mCanvasHeight;
+		return resized;
+	}
+
+	/// <summary> Copies the canvas rectangle (x, y, width, height) into the BGRA buffer at the same place. </summary>
+	internal static unsafe void RenderColorMixerCanvas(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self, byte* pBuffer, int stride, int x, int y, int width, int height)
+	{
+		ColorMixerControl* mixer = (ColorMixerControl*)self;
+		for (int row = y; row < y + height; row++)
+		{
+			uint* source = mixer->mpPixels + row * mixer->mCanvasWidth + x;
+			uint* target = (uint*)(pBuffer + row * stride) + x;
+			memmove(target, source, (uint)width * sizeof(uint));
+		}
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool HitTestColorMixerPrimary(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self, int nX, int nY, int nID)
 	{

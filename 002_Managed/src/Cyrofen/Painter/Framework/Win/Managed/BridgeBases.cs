@@ -2,11 +2,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 {
 	public partial class ManagedFrameworkObject
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -15,11 +10,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class ContainerHost
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -28,11 +18,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class ColorWheelHost
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -41,11 +26,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class ComboBoxHost
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -54,11 +34,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class CustomPaletteButtonHost
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -67,11 +42,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class DividerHost
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -80,11 +50,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class CheckBoxBridge
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -106,11 +71,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class DividerAdapter
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -119,11 +79,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class FlyoutBridgeBase
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -158,11 +113,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class DropDownSliderBridgeBase
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -171,11 +121,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class ColorIndicatorBase
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );
@@ -197,11 +142,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 	public partial class ColorSwatchStripBase
 	{
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		private void CleanupVisualTree()
 		{
 			BridgeVisualTree.Detach( mrefManagedObject );

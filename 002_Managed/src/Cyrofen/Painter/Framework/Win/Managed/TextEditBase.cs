@@ -146,11 +146,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		#region Methods
 
-		public virtual void create()
-		{
-			BridgeVisualTree.Attach( mrefManagedObject, this );
-		}
-
 		public virtual UIElement getElement()
 		{
 			return mrefManagedObject;

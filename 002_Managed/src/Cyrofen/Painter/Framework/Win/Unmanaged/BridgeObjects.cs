@@ -30,6 +30,12 @@ namespace Cyrofen.Painter.Framework.Win.Unmanaged
 	[StructLayout(LayoutKind.Explicit, Size = 3236)]
 	public struct ColorMixer
 	{
+		/// <summary> The canvas size that the managed mixer last showed. </summary>
+		[FieldOffset(3172)]
+		public int mShownWidth;
+
+		[FieldOffset(3176)]
+		public int mShownHeight;
 	}
 
 	[StructLayout(LayoutKind.Explicit, Size = 120)]
