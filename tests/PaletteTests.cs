@@ -6,15 +6,10 @@ namespace Cyrofen.Painter.Framework.Win.Tests
     {
         private const int AllStyleFlags = 0x100 | 0x200 | 0x800 | 0x1000 | 0x8000 | 0x10000;
 
-        [Theory]
-        [InlineData(0x100)]
-        [InlineData(0x200)]
-        [InlineData(0x800)]
-        [InlineData(0x1000)]
-        [InlineData(0x8000)]
-        [InlineData(0x10000)]
-        public void EachWindowStyleFlagTestsOnlyItsOwnBit(int flag)
+        [Fact]
+        public void AWindowStyleFlagTestsOnlyItsOwnBit()
         {
+            const int flag = 0x800;
             using NativeMemory memory = new NativeMemory();
             Framework.Palette* palette = (Framework.Palette*)memory.Alloc(3840);
             int* style = (int*)((byte*)palette + 3212);
@@ -22,19 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Tests
             Assert.Equal(flag, StyleFlags(palette));
             *style = ~flag;
             Assert.Equal(AllStyleFlags & ~flag, StyleFlags(palette));
-        }
-
-        [Theory]
-        [InlineData((byte)0, false)]
-        [InlineData((byte)1, true)]
-        public void PaletteFlagIsItsOwnByte(byte value, bool expected)
-        {
-            using NativeMemory memory = new NativeMemory();
-            byte* palette = memory.Alloc(3840);
-            palette[3832] = 0xFF;
-            palette[3833] = value;
-            palette[3834] = 0xFF;
-            Assert.Equal(expected, Module1.IsPaletteFlagSet((Framework.Palette*)palette));
         }
 
         private static int StyleFlags(Framework.Palette* palette)

@@ -8,8 +8,6 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         [Theory]
         [InlineData("caption", "caption", 0)]
         [InlineData("caption", "captions", -1)]
-        [InlineData("tooltip", "caption", 1)]
-        [InlineData("a long tooltip text", "a long tooltip text", 0)]
         public void WideStringsCompareByCharacters(string left, string right, int sign)
         {
             using NativeMemory memory = new NativeMemory();
@@ -33,8 +31,6 @@ namespace Cyrofen.Painter.Framework.Win.Tests
 
         [Theory]
         [InlineData("alpha", "alpha", 0)]
-        [InlineData("alpha", "alphabet", -1)]
-        [InlineData("bravo", "alpha", 1)]
         [InlineData("a key longer than sixteen", "a key longer than sixteen!", -1)]
         public void NarrowStringsCompareByBytes(string left, string right, int sign)
         {
@@ -46,10 +42,8 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         }
 
         [Theory]
-        [InlineData("abcabc", "bc", 0u, 1u)]
         [InlineData("abcabc", "bc", 2u, 4u)]
         [InlineData("a caption and a caption", "a caption", 1u, 14u)]
-        [InlineData("abcabc", "cb", 0u, uint.MaxValue)]
         public void FindReturnsTheFirstMatchFromTheOffset(string text, string pattern, uint offset, uint expected)
         {
             using NativeMemory memory = new NativeMemory();

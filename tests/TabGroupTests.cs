@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 namespace Cyrofen.Painter.Framework.Win.Tests
@@ -5,32 +6,33 @@ namespace Cyrofen.Painter.Framework.Win.Tests
     public unsafe class TabGroupTests
     {
         [Fact]
-        public void TabMovesAndClosesKeepTheSelectionOnItsTabInTheGroupAndTheView()
+        public void MovesAndClosesChangeTheNativeSelectionAndTellTheViews()
         {
             using NativeMemory memory = new NativeMemory();
             Unmanaged.TabGroupControl* group = memory.Alloc<Unmanaged.TabGroupControl>();
             Framework.TabGroupControl* native = (Framework.TabGroupControl*)group;
             native->mTabCount = 3;
-            Managed.TabGroupControl view = new Managed.TabGroupControl(group);
-            OpaqueBlock8A* holder = memory.Alloc<OpaqueBlock8A>();
-            Module1.SetGcHandleTarget(Module1.AllocateGcHandle(holder), view);
-            *(OpaqueBlock8A**)((byte*)group + 3764) = holder;
+            Managed.ObjectContainer* container = Module1.CreateTabGroupContainer(group);
+            *(Managed.ObjectContainer**)((byte*)group + 3764) = container;
+            Managed.TabGroupControl bridge = Module1.AsTabGroupControl(container);
+            List<string> changes = new List<string>();
+            bridge.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
             try
             {
                 Assert.False(Module1.MoveTabGroupTab(group, 0, 3));
-                Assert.Equal(0u, view.SelectedTabIndex);
+                Assert.Empty(changes);
 
                 Assert.True(Module1.MoveTabGroupTab(group, 0, 2));
-                Assert.Equal(2u, native->mSelectedIndex);
-                Assert.Equal(2u, view.SelectedTabIndex);
+                Assert.Equal((2u, 2u), (native->mSelectedIndex, bridge.SelectedTabIndex));
 
-                Module1.CloseTabGroupIndex(group, 1);
-                Assert.Equal(1u, native->mSelectedIndex);
-                Assert.Equal(1u, view.SelectedTabIndex);
+                Module1.CloseTabGroupIndex(group, 2);
+                Assert.Equal((1u, 1u), (native->mSelectedIndex, bridge.SelectedTabIndex));
+                Assert.Equal(new[] { "SelectedTabIndex", "SelectedTabIndex" }, changes);
             }
             finally
             {
-                Module1.FreeGcHandle(holder);
+                Module1.FreeGcHandle((ManagedObjectBase*)container);
+                Module1.delete(container);
             }
         }
     }
