@@ -131,9 +131,9 @@ internal unsafe partial class Module1
     /// <summary> Destroys the wstrings in [first, last). </summary>
     internal static void DestroyElementRange(DataBinding.WString* first, DataBinding.WString* last, ElementAllocator* allocator)
     {
-        for (; first != last; first++)
+        for (StringBuffer* item = (StringBuffer*)first; item != (StringBuffer*)last; item++)
         {
-            TidyWide((StringBuffer*)first);
+            TidyWide(item);
         }
     }
     #endregion
