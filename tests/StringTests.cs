@@ -15,6 +15,7 @@ namespace Cyrofen.Painter.Framework.Win.Tests
             std.StringBuffer* rightText = memory.Wide(right);
             Assert.Equal(sign, Math.Sign(Module1.CompareStringContents(leftText, rightText)));
             Assert.Equal(sign == 0, Module1.StringsEqual(leftText, rightText));
+            Assert.Equal(sign == 0, Module1.StringEquals(leftText, rightText));
         }
 
         [Theory]

@@ -173,7 +173,7 @@ internal partial class Module1
         {
             rightText = (char*)right;
         }
-        return eor(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) != 0;
+        return eor(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) == 0;
     }
 
     internal static unsafe void ClearStringHolderA(std.StringHolderA* holder)

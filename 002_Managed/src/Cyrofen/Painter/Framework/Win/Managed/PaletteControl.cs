@@ -97,7 +97,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
 		public virtual unsafe bool IsResizeable => (*(int*)((nint)mpUnmanagedObject + PALETTE_FLAGS_OFFSET) & FLAG_RESIZABLE) == FLAG_RESIZABLE;
 
-		public virtual unsafe bool HasWindowChrome => (*(int*)((nint)mpUnmanagedObject + PALETTE_FLAGS_OFFSET) & FLAG_WINDOW_CHROME) != FLAG_WINDOW_CHROME;
+		public virtual unsafe bool HasWindowChrome => (*(int*)((nint)mpUnmanagedObject + PALETTE_FLAGS_OFFSET) & FLAG_WINDOW_CHROME) == FLAG_WINDOW_CHROME;
 
 		public virtual bool SupportsDragDrop => true;
 
