@@ -66,6 +66,7 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
             base.OnChecked(e);
             readRange();
             mPopup.IsOpen = true;
+            IsHitTestVisible = false;
         }
 
         protected override void OnUnchecked(RoutedEventArgs e)
@@ -77,6 +78,7 @@ namespace Cyrofen.Painter.Framework.Win.Assembly
         private void onPopupClosed(object sender, EventArgs e)
         {
             IsChecked = false;
+            IsHitTestVisible = true;
         }
 
         /// <summary> Takes range, step, ticks and fill of the native slider. </summary>
