@@ -39,11 +39,6 @@ internal unsafe partial class Module1
         return Interlocked.Increment(ref sLastStaticId);
     }
 
-    internal static int kxs()
-    {
-        return NextStaticId();
-    }
-
     internal static int CreateHandleId()
     {
         return NextStaticId();

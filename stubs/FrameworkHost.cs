@@ -15,11 +15,6 @@ internal unsafe partial class Module1
     }
 
     #region Values
-    internal static int fat(Utility.NativeLong* value)
-    {
-        return value->mValue;
-    }
-
     internal static int NativeLong_GetValue(Utility.NativeLong* value)
     {
         return value->mValue;
@@ -35,7 +30,7 @@ internal unsafe partial class Module1
         return value->mValue;
     }
 
-    internal static float fau(Utility.LayoutFloatBox* value)
+    internal static float LayoutFloat_GetValue(Utility.LayoutFloatBox* value)
     {
         return value->mValue;
     }
@@ -54,11 +49,6 @@ internal unsafe partial class Module1
         inpObject->mIsCreated = 1;
     }
 
-    internal static void lbi(Framework.Object* inpObject)
-    {
-        CreateFrameworkObject(inpObject);
-    }
-
     internal static void InvokeObjectBase(Framework.Object* inpObject)
     {
         CreateFrameworkObject(inpObject);
@@ -69,17 +59,17 @@ internal unsafe partial class Module1
         CreateFrameworkObject(inpObject);
     }
 
-    internal static void lci(Framework.LayerView* inpView)
+    internal static void CreateLayerView(Framework.LayerView* inpView)
     {
         CreateFrameworkObject((Framework.Object*)inpView);
     }
 
-    internal static void lcp(Framework.LibraryCollectionView* inpView)
+    internal static void CreateLibraryCollectionView(Framework.LibraryCollectionView* inpView)
     {
         CreateFrameworkObject((Framework.Object*)inpView);
     }
 
-    internal static void ldu(Framework.BrushDabPreview* inpPreview)
+    internal static void CreateBrushDabPreview(Framework.BrushDabPreview* inpPreview)
     {
         CreateFrameworkObject((Framework.Object*)inpPreview);
     }
@@ -95,11 +85,6 @@ internal unsafe partial class Module1
         inpObject->mIsCreated = 0;
     }
 
-    internal static void lbe(Framework.Object* inpObject)
-    {
-        DestroyFrameworkObject(inpObject);
-    }
-
     internal static void ReleasePaletteObject(Framework.Object* inpObject)
     {
         DestroyFrameworkObject(inpObject);
@@ -110,14 +95,9 @@ internal unsafe partial class Module1
         DestroyFrameworkObject((Framework.Object*)inpMenuItem);
     }
 
-    internal static void lgu(Framework.Flyout* inpFlyout)
-    {
-        DestroyFrameworkObject((Framework.Object*)inpFlyout);
-    }
-
     internal static void DisposeFlyout(Framework.Flyout* inpFlyout)
     {
-        lgu(inpFlyout);
+        DestroyFrameworkObject((Framework.Object*)inpFlyout);
     }
 
     internal static void DisposeSelector(Framework.Selector* inpSelector)
@@ -142,7 +122,7 @@ internal unsafe partial class Module1
     #region Captions and tooltips
     internal static void SetCaptionText(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
     {
-        egy(&inpBinding->mCaption, inCaption, 0u, uint.MaxValue);
+        AssignString(&inpBinding->mCaption, inCaption, 0u, uint.MaxValue);
     }
 
     internal static void SetCaptionBindingText(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
@@ -150,19 +130,9 @@ internal unsafe partial class Module1
         SetCaptionText(inpBinding, inCaption);
     }
 
-    internal static void fbh(DataBinding.CaptionBinding* inpBinding, StringBuffer* inCaption)
-    {
-        SetCaptionText(inpBinding, inCaption);
-    }
-
     internal static void SetObjectTooltip(Framework.Object* inpObject, StringBuffer* inTooltip)
     {
-        egy(&inpObject->mTooltip, inTooltip, 0u, uint.MaxValue);
-    }
-
-    internal static void law(Framework.Object* inpObject, StringBuffer* inTooltip)
-    {
-        SetObjectTooltip(inpObject, inTooltip);
+        AssignString(&inpObject->mTooltip, inTooltip, 0u, uint.MaxValue);
     }
     #endregion
 
@@ -173,12 +143,12 @@ internal unsafe partial class Module1
     }
 
     /// <summary> The combo box's selection changed to inIndex. </summary>
-    internal static void jlz(Framework.ComboBox* inpComboBox, short inIndex)
+    internal static void ComboBox_NotifySelectionChanged(Framework.ComboBox* inpComboBox, short inIndex)
     {
         inpComboBox->mSelectedItem = inIndex;
     }
 
-    internal static bool lhz(Framework.ImageButton* inpButton)
+    internal static bool ImageButton_IsClickHandled(Framework.ImageButton* inpButton)
     {
         return inpButton->mClickHandled != 0;
     }

@@ -46,14 +46,14 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::assign(const basic_string&amp; right). </summary>
-    internal static StringBuffer* egy(StringBuffer* target, StringBuffer* right)
+    internal static StringBuffer* AssignString(StringBuffer* target, StringBuffer* right)
     {
-        egy(target, right, 0u, uint.MaxValue);
+        AssignString(target, right, 0u, uint.MaxValue);
         return target;
     }
 
     /// <summary> basic_string::assign(const basic_string&amp; right, size_type offset, size_type count). </summary>
-    internal static void egy(StringBuffer* target, StringBuffer* right, uint offset, uint count)
+    internal static void AssignString(StringBuffer* target, StringBuffer* right, uint offset, uint count)
     {
         if (right->_Mysize < offset)
         {
@@ -71,7 +71,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::compare(offset, count, ptr, ptrCount): negative, zero or positive. </summary>
-    internal static int eor(StringBuffer* text, uint offset, uint count, char* ptr, uint ptrCount)
+    internal static int CompareWideString(StringBuffer* text, uint offset, uint count, char* ptr, uint ptrCount)
     {
         if (text->_Mysize < offset)
         {
@@ -91,7 +91,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::find(ptr, offset, count): the position of the first match, or npos. </summary>
-    internal static uint eey(StringBuffer* text, char* ptr, uint offset, uint count)
+    internal static uint FindWideString(StringBuffer* text, char* ptr, uint offset, uint count)
     {
         uint size = text->_Mysize;
         if (count == 0u && offset <= size)
@@ -118,11 +118,6 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::c_str(). </summary>
-    internal static void* ltr(StringBuffer* text)
-    {
-        return WideText(text);
-    }
-
     internal static char* GetStringBufferData(StringBuffer* text)
     {
         return WideText(text);
@@ -225,7 +220,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> Destroys pair&lt;const string, string&gt;. </summary>
-    internal static void hyz(StringValueTraits* value)
+    internal static void DestroyStringPair(StringValueTraits* value)
     {
         StringNodeValue* pair = (StringNodeValue*)value;
         TidyNarrow(&pair->first);
@@ -233,7 +228,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> TMCStringUTF8 destructor: frees the text. </summary>
-    internal static void kzz(TMCStringUTF8* text)
+    internal static void DestroyTMCStringUTF8(TMCStringUTF8* text)
     {
         TidyNarrow(&text->mText);
     }
@@ -241,13 +236,13 @@ internal unsafe partial class Module1
     /// <summary> Sets the cursor text to empty. </summary>
     internal static void SetCursorText(TMCStringUTF8* text)
     {
-        kzz(text);
+        DestroyTMCStringUTF8(text);
     }
     #endregion
 
     #region map<string, string> (_Tree with a head node; _Red = 0, _Black = 1)
     /// <summary> allocator::allocate: room for count nodes. </summary>
-    internal static StringTreeNode._Node* hyg(uint count, int hint)
+    internal static StringTreeNode._Node* AllocateStringNodes(uint count, int hint)
     {
         return (StringTreeNode._Node*)@new((ulong)count * (ulong)sizeof(StringTreeNode._Node));
     }
@@ -256,7 +251,7 @@ internal unsafe partial class Module1
     internal static StringTreeNode._Node* BuildNode(StringNodeList* tree, StringNodeValue* value)
     {
         StringTreeNode._Node* head = ((StringTreeBase*)tree)->__myhead;
-        StringTreeNode._Node* node = hyg(1u, 0);
+        StringTreeNode._Node* node = AllocateStringNodes(1u, 0);
         node->__left = head;
         node->__parent = head;
         node->__right = head;
@@ -318,7 +313,7 @@ internal unsafe partial class Module1
             result->__pnode = InsertNodeBelow(tree, addLeft, parent, newNode);
             return;
         }
-        hyz((StringValueTraits*)&newNode->__myval);
+        DestroyStringPair((StringValueTraits*)&newNode->__myval);
         delete(newNode);
         result->__pnode = previous;
     }
@@ -478,7 +473,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> ~_Tree: destroys every node, then frees the head. </summary>
-    internal static void hzx(StringTreeBase* tree)
+    internal static void DestroyStringTree(StringTreeBase* tree)
     {
         DestroyStringTreeSubtree(tree, tree->__myhead->__parent);
         delete(tree->__myhead);
@@ -489,46 +484,41 @@ internal unsafe partial class Module1
 
     #region Iterators and node values of the other trees and lists
     /// <summary> Iterator destructor: the iterator no longer refers to a node. </summary>
-    internal static void hzn(StringLinkHandle* handle)
+    internal static void ClearLinkHandle(StringLinkHandle* handle)
     {
         handle->__pnode = null;
     }
 
-    internal static void ClearLinkHandle(StringLinkHandle* handle)
-    {
-        hzn(handle);
-    }
-
-    internal static void htv(TreeLinkHandle* handle)
+    internal static void ClearTreeLinkHandle(TreeLinkHandle* handle)
     {
         handle->__ptr = null;
     }
 
-    internal static void htx(TreeConstLinkHandle* handle)
+    internal static void ClearConstTreeLinkHandle(TreeConstLinkHandle* handle)
     {
         handle->__ptr = null;
     }
 
-    internal static void hvm(TreeBaseHandle* handle)
+    internal static void ClearTreeBaseHandle(TreeBaseHandle* handle)
     {
         *(void**)handle = null;
     }
 
     /// <summary> Destroys a ListNodeTree value: frees the block it owns. </summary>
-    internal static void hvf(TreeValueSlot* value)
+    internal static void FreeTreeValueSlot(TreeValueSlot* value)
     {
         delete(value->_Ptr);
         value->_Ptr = null;
     }
 
     /// <summary> Destroys a list&lt;int&gt; value. </summary>
-    internal static void hvi(int* value)
+    internal static void DestroyListValue(int* value)
     {
         *value = 0;
     }
 
     /// <summary> ~list: frees every node and the head. </summary>
-    internal static void hby(bm* list)
+    internal static void DestroyList(bm* list)
     {
         bq._Node* head = list->_Myhead;
         if (head != null)
@@ -547,7 +537,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> List iterator ++. </summary>
-    internal static void hce(br* iterator)
+    internal static void IncrementListIterator(br* iterator)
     {
         iterator->_Ptr = iterator->_Ptr->_Next;
     }
@@ -609,7 +599,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> vector&lt;unsigned int&gt;::_Tidy. </summary>
-    internal static void guz(hp* vector)
+    internal static void TidyUintVector(hp* vector)
     {
         delete(vector->_Myfirst);
         vector->_Myfirst = null;

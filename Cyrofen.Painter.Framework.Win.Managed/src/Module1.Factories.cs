@@ -473,7 +473,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void ClearStdBuffer(std.hp* a) {
-    guz(a);
+    TidyUintVector(a);
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateComboBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ComboBox* inpBridge) {
@@ -582,7 +582,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe void DestroyListNode(std.bl* a) {
-    hby((std.bm*)a);
+    DestroyList((std.bm*)a);
   }
 
   internal static unsafe void DeallocateNode(std.bw* a, std.bq._Node* _Ptr, ulong count) {
@@ -590,7 +590,7 @@ internal partial class Module1 {
   }
 
   internal static unsafe std.at* IncrementIterator(std.at* a) {
-    hce((std.br*)a);
+    IncrementListIterator((std.br*)a);
     return a;
   }
 

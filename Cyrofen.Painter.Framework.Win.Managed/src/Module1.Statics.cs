@@ -103,7 +103,7 @@ internal unsafe partial class Module1 {
 
     #endregion
 
-    #region Static caches (kxs)
+    #region Static caches (CreateStaticId)
 
     internal static int bro;
     internal static int bsq;

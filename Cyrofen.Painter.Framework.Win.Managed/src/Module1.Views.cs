@@ -45,7 +45,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -56,7 +56,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -67,18 +67,18 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
         return target;
     }
 
     internal static unsafe std.StringBuffer* AppendString(std.StringBuffer* target, std.StringBuffer* right)
     {
-        return egy(target, right);
+        return AssignString(target, right);
     }
 
     internal static void InitBroCache()
     {
-        bro = kxs();
+        bro = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetImageListViewContainer(Unmanaged.ImageListView* view)
@@ -88,13 +88,13 @@ internal partial class Module1
 
     internal static unsafe void DisposeImageListView(Unmanaged.ImageListView* view)
     {
-        lbi((Framework.Object*)((byte*)view - 96));
+        CreateFrameworkObject((Framework.Object*)((byte*)view - 96));
         (GetGcHandleTarget(*(ManagedObjectBase**)((byte*)view - 8)) as Managed.ImageListView).create();
     }
 
     internal static unsafe void SetImageListViewCaption(Unmanaged.ImageListView* view, std.StringBuffer* inCaption)
     {
-        fbh((CaptionBinding*)((byte*)view - 1172), inCaption);
+        SetCaptionText((CaptionBinding*)((byte*)view - 1172), inCaption);
         char* captionText;
         if (*(uint*)((byte*)inCaption + 20) >= 8u)
         {
@@ -109,7 +109,7 @@ internal partial class Module1
 
     internal static unsafe void SetImageListViewTooltip(Unmanaged.ImageListView* view, std.StringBuffer* inTooltip)
     {
-        law((Framework.Object*)((byte*)view - 96), inTooltip);
+        SetObjectTooltip((Framework.Object*)((byte*)view - 96), inTooltip);
         char* tooltipText;
         if (*(uint*)((byte*)inTooltip + 20) >= 8u)
         {
@@ -173,7 +173,7 @@ internal partial class Module1
         {
             rightText = (char*)right;
         }
-        return eor(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) == 0;
+        return CompareWideString(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) == 0;
     }
 
     internal static unsafe void ClearStringHolderA(std.StringHolderA* holder)
@@ -216,7 +216,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -227,7 +227,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -238,7 +238,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -254,7 +254,7 @@ internal partial class Module1
         {
             rightText = (char*)right;
         }
-        return eor(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength);
+        return CompareWideString(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength);
     }
 
     internal static unsafe bool StringsEqual(std.StringBuffer* left, std.StringBuffer* right)
@@ -269,12 +269,12 @@ internal partial class Module1
         {
             rightText = (char*)right;
         }
-        return eor(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) == 0;
+        return CompareWideString(left, 0u, *(uint*)((byte*)left + 16), rightText, rightLength) == 0;
     }
 
     internal static void InitLayerViewCache()
     {
-        bsq = kxs();
+        bsq = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetLayerViewContainer(Unmanaged.LayerView* view)
@@ -285,13 +285,13 @@ internal partial class Module1
     internal static unsafe void DisposeLayerView(Unmanaged.LayerView* view)
     {
         Unmanaged.LayerView* bridge = (Unmanaged.LayerView*)((byte*)view - 8);
-        lci((Framework.LayerView*)bridge);
+        CreateLayerView((Framework.LayerView*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.LayerView).create();
     }
 
     internal static unsafe void SetLayerViewCaption(Unmanaged.LayerView* view, std.StringBuffer* inCaption)
     {
-        fbh((CaptionBinding*)((byte*)view - 1108), inCaption);
+        SetCaptionText((CaptionBinding*)((byte*)view - 1108), inCaption);
         char* captionText;
         if (*(uint*)((byte*)inCaption + 20) >= 8u)
         {
@@ -306,7 +306,7 @@ internal partial class Module1
 
     internal static unsafe void SetLayerViewTooltip(Unmanaged.LayerView* view, std.StringBuffer* inTooltip)
     {
-        law((Framework.Object*)((byte*)view - 32), inTooltip);
+        SetObjectTooltip((Framework.Object*)((byte*)view - 32), inTooltip);
         char* tooltipText;
         if (*(uint*)((byte*)inTooltip + 20) >= 8u)
         {
@@ -355,7 +355,7 @@ internal partial class Module1
 
     internal static void InitBtrCache()
     {
-        btr = kxs();
+        btr = CreateStaticId();
     }
 
     internal static unsafe std.IteratorSource2* GetLibraryViewSource(Framework.LibraryCollectionView* view)
@@ -371,7 +371,7 @@ internal partial class Module1
     internal static unsafe void DisposeLibraryCollectionView(Unmanaged.LibraryCollectionView* view)
     {
         Unmanaged.LibraryCollectionView* bridge = (Unmanaged.LibraryCollectionView*)((byte*)view - 8);
-        lcp((Framework.LibraryCollectionView*)bridge);
+        CreateLibraryCollectionView((Framework.LibraryCollectionView*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.LibraryCollectionView).create();
     }
 
@@ -487,7 +487,7 @@ internal partial class Module1
 
     internal static void InitBvmCache()
     {
-        bvm = kxs();
+        bvm = CreateStaticId();
     }
 
     internal static unsafe void OnParentMenuChanged(Framework.LibraryView* view, Framework.Menu* parentMenu)
@@ -569,7 +569,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)inPair + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -580,7 +580,7 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)source + 4), 0u, uint.MaxValue);
         return target;
     }
 
@@ -591,13 +591,13 @@ internal partial class Module1
         *(uint*)((byte*)text + 20) = 7;
         *(uint*)((byte*)text + 16) = 0;
         *(char*)text = '\0';
-        egy(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
+        AssignString(text, (std.StringBuffer*)((byte*)right + 4), 0u, uint.MaxValue);
         return target;
     }
 
     internal static void InitBwnCache()
     {
-        bwn = kxs();
+        bwn = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetActiveImageContainer(Unmanaged.ActiveImage* image)
@@ -607,7 +607,7 @@ internal partial class Module1
 
     internal static unsafe void ResetCursorDescription(Framework.CursorDescription* description)
     {
-        kzz((TMCStringUTF8*)description);
+        DestroyTMCStringUTF8((TMCStringUTF8*)description);
     }
 
     internal static unsafe Managed.ObjectContainer* CreateActiveImageWrapper(Unmanaged.ActiveImage* inpBridge)
@@ -676,7 +676,7 @@ internal partial class Module1
 
     internal static void InitBzdCache()
     {
-        bzd = kxs();
+        bzd = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetBrushDabPreviewContainer(Unmanaged.BrushDabPreview* preview)
@@ -687,13 +687,13 @@ internal partial class Module1
     internal static unsafe void DisposeBrushDabPreview(Unmanaged.BrushDabPreview* preview)
     {
         Unmanaged.BrushDabPreview* bridge = (Unmanaged.BrushDabPreview*)((byte*)preview - 8);
-        ldu((Framework.BrushDabPreview*)bridge);
+        CreateBrushDabPreview((Framework.BrushDabPreview*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.BrushDabPreview).create();
     }
 
     internal static unsafe void SetBrushDabPreviewCaption(Unmanaged.BrushDabPreview* preview, std.StringBuffer* inCaption)
     {
-        fbh((CaptionBinding*)((byte*)preview - 1260), inCaption);
+        SetCaptionText((CaptionBinding*)((byte*)preview - 1260), inCaption);
         char* captionText;
         if (*(uint*)((byte*)inCaption + 20) >= 8u)
         {
@@ -708,7 +708,7 @@ internal partial class Module1
 
     internal static unsafe void SetBrushDabPreviewTooltip(Unmanaged.BrushDabPreview* preview, std.StringBuffer* inTooltip)
     {
-        law((Framework.Object*)((byte*)preview - 184), inTooltip);
+        SetObjectTooltip((Framework.Object*)((byte*)preview - 184), inTooltip);
         char* tooltipText;
         if (*(uint*)((byte*)inTooltip + 20) >= 8u)
         {
@@ -729,8 +729,8 @@ internal partial class Module1
     internal static unsafe Utility.Rect* GetBrushDabPreviewBounds(Unmanaged.BrushDabPreview* preview, Utility.Rect* bounds)
     {
         System.Windows.Point origin = (GetGcHandleTarget(*(ManagedObjectBase**)((byte*)preview + 176)) as Managed.BrushDabPreview).getGlobalOrigin();
-        int height = fat((Utility.NativeLong*)((byte*)preview - 3052));
-        int width = fat((Utility.NativeLong*)((byte*)preview - 3068));
+        int height = NativeLong_GetValue((Utility.NativeLong*)((byte*)preview - 3052));
+        int width = NativeLong_GetValue((Utility.NativeLong*)((byte*)preview - 3068));
         int top = (int)origin.Y;
         *(int*)bounds = (int)origin.X;
         *(int*)((byte*)bounds + 4) = top;
@@ -788,7 +788,7 @@ internal partial class Module1
 
     internal static void InitCakCache()
     {
-        cak = kxs();
+        cak = CreateStaticId();
     }
 
     internal static unsafe void OnCheckBoxMouseEnter(Framework.CheckBox* checkBox, Framework.MouseResponder* inpSender)
@@ -860,7 +860,7 @@ internal partial class Module1
 
     internal static void InitCbnCache()
     {
-        cbn = kxs();
+        cbn = CreateStaticId();
     }
 
     internal static unsafe byte GetColorRed(Utility.Color* color)

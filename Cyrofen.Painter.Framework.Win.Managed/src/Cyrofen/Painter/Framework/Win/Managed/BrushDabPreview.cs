@@ -33,8 +33,8 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		/// <summary> The position of the preview, as the native object places it: its framework object's X and Y, beside the width and height that Module1 reads at -3068 and -3052. </summary>
 		public unsafe Point getGlobalOrigin()
 		{
-			return new Point( Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject - 3272) ),
-				Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject - 3256) ) );
+			return new Point( Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject - 3272) ),
+				Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject - 3256) ) );
 		}
 
 		#endregion

@@ -21,13 +21,13 @@ public partial class CheckBoxBridge : IFrameworkObjectBridge, INotifyPropertyCha
 
 	public virtual System.Windows.UIElement View => mrefManagedObject;
 
-	public virtual unsafe long X => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 56));
+	public virtual unsafe long X => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 56));
 
-	public virtual unsafe long Y => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 72));
+	public virtual unsafe long Y => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 72));
 
-	public virtual unsafe long FrameworkWidth => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 88));
+	public virtual unsafe long FrameworkWidth => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 88));
 
-	public virtual unsafe long FrameworkHeight => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 104));
+	public virtual unsafe long FrameworkHeight => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 104));
 
 	public virtual string Caption
 	{

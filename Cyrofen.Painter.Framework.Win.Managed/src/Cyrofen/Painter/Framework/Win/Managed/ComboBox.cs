@@ -154,7 +154,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         }
         public virtual unsafe void notifySelectionChanged(int inIndex)
         {
-            Module1.jlz((Cyrofen.Painter.Framework.ComboBox*)mpUnmanagedObject, (short)inIndex);
+            Module1.ComboBox_NotifySelectionChanged((Cyrofen.Painter.Framework.ComboBox*)mpUnmanagedObject, (short)inIndex);
         }
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing)

@@ -40,7 +40,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 			get
 			{
 				
-				return Module1.fat((NativeLong*)((byte*)mpUnmanagedObject + 56));
+				return Module1.NativeLong_GetValue((NativeLong*)((byte*)mpUnmanagedObject + 56));
 			}
 		}
 		public virtual unsafe long Y
@@ -48,7 +48,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 			get
 			{
 				
-				return Module1.fat((NativeLong*)((byte*)mpUnmanagedObject + 72));
+				return Module1.NativeLong_GetValue((NativeLong*)((byte*)mpUnmanagedObject + 72));
 			}
 		}
 		public virtual unsafe long FrameworkWidth
@@ -56,7 +56,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 			get
 			{
 				
-				return Module1.fat((NativeLong*)((byte*)mpUnmanagedObject + 88));
+				return Module1.NativeLong_GetValue((NativeLong*)((byte*)mpUnmanagedObject + 88));
 			}
 		}
 		public virtual unsafe long FrameworkHeight
@@ -64,7 +64,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 			get
 			{
 				
-				return Module1.fat((NativeLong*)((byte*)mpUnmanagedObject + 104));
+				return Module1.NativeLong_GetValue((NativeLong*)((byte*)mpUnmanagedObject + 104));
 			}
 		}
 		public virtual string Caption

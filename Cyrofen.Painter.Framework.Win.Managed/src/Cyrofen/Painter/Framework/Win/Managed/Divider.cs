@@ -18,7 +18,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
 		/// <summary> Support for IDividerBridge Interface. </summary> 
 		public virtual unsafe float StrokeWidth
 		{
-			get { return Module1.fau((LayoutFloatBox*)((byte*)mpUnmanagedObject + 3160)); }
+			get { return Module1.LayoutFloat_GetValue((LayoutFloatBox*)((byte*)mpUnmanagedObject + 3160)); }
 		}
 		public virtual unsafe DividerOrientationType OrientationType
 		{

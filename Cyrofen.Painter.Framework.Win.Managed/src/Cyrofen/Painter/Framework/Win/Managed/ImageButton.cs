@@ -58,7 +58,7 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool IsClickHandled()
         {
-            return Module1.lhz((Cyrofen.Painter.Framework.ImageButton*)mpUnmanagedObject);
+            return Module1.ImageButton_IsClickHandled((Cyrofen.Painter.Framework.ImageButton*)mpUnmanagedObject);
         }
 
         public virtual void setContextMenu(ContextMenu inpContextMenu)
@@ -134,13 +134,13 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 
         public virtual System.Windows.UIElement View => mrefManagedObject;
 
-        public virtual unsafe long X => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 56));
+        public virtual unsafe long X => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 56));
 
-        public virtual unsafe long Y => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 72));
+        public virtual unsafe long Y => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 72));
 
-        public virtual unsafe long FrameworkWidth => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 88));
+        public virtual unsafe long FrameworkWidth => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 88));
 
-        public virtual unsafe long FrameworkHeight => Module1.fat((NativeLong*)((nint)mpUnmanagedObject + 104));
+        public virtual unsafe long FrameworkHeight => Module1.NativeLong_GetValue((NativeLong*)((nint)mpUnmanagedObject + 104));
 
         public virtual string Caption
         {

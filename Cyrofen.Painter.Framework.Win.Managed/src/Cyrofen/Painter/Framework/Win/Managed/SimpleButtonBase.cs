@@ -68,13 +68,13 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			}
 		}
 
-		public virtual unsafe long X => Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 56) );
+		public virtual unsafe long X => Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 56) );
 
-		public virtual unsafe long Y => Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 72) );
+		public virtual unsafe long Y => Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 72) );
 
-		public virtual unsafe long FrameworkWidth => Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 88) );
+		public virtual unsafe long FrameworkWidth => Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 88) );
 
-		public virtual unsafe long FrameworkHeight => Module1.fat( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 104) );
+		public virtual unsafe long FrameworkHeight => Module1.NativeLong_GetValue( (Cyrofen.Painter.Utility.NativeLong*)((nint)mpUnmanagedObject + 104) );
 
 		public virtual string Caption
 		{
