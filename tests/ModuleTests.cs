@@ -11,17 +11,17 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         {
             int[] ids =
             {
-                Module1.BolId, Module1.BprId, Module1.BpuId, Module1.BqcId,
-                Module1.bro, Module1.bsq, Module1.btr, Module1.bvm, Module1.bwn, Module1.bzd, Module1.cak, Module1.cbn,
-                Module1.cms, Module1.cnn, Module1.cpi, Module1.cqe, Module1.csb, Module1.ctu, Module1.cvc,
+                Module1.WpfControlHostId, Module1.AppId, Module1.SystemAccessId, Module1.ChannelViewId,
+                Module1.imageListViewCache, Module1.layerViewCache, Module1.libraryCollectionViewCache, Module1.libraryViewCache, Module1.activeImageCache, Module1.brushDabPreviewCache, Module1.checkBoxCache, Module1.colorIndicatorCache,
+                Module1.dividerField, Module1.dockPaletteField, Module1.flyoutField, Module1.dropDownSliderField, Module1.groupBoxField, Module1.imageButtonField, Module1.labelField,
                 Module1.colorIndicatorStatics, Module1.colorSwatchStatics, Module1.colorWheelStatics, Module1.comboBoxStatics,
-                Module1.slotA, Module1.slotB, Module1.slotC, Module1.slotD, Module1.slotE, Module1.slotF, Module1.slotG,
-                Module1.slotH, Module1.slotI, Module1.slotJ, Module1.slotK, Module1.slotL, Module1.slotM,
-                Module1.dlsState, Module1.dmzState, Module1.dolState, Module1.dpwState, Module1.dqpState, Module1.drzState, Module1.dtxState,
-                Module1.um, Module1.afk, Module1.aiu, Module1.ale, Module1.alo, Module1.amo, Module1.aps, Module1.arl, Module1.auv,
-                Module1.ayc, Module1.bcn, Module1.bgc, Module1.bjm, Module1.ble, Module1.bol, Module1.bqe, Module1.bvs, Module1.bzx,
-                Module1.cde, Module1.cib, Module1.cjw, Module1.clp, Module1.cmm, Module1.cqj, Module1.cuj, Module1.cxz, Module1.ddc,
-                Module1.dhb, Module1.dld, Module1.dmd, Module1.dnn, Module1.dqt, Module1.dtx,
+                Module1.listBoxSlot, Module1.maskedEditSlot, Module1.slotC, Module1.panelSlot, Module1.radioButtonSlot, Module1.searchBoxSlot, Module1.selectorSlot,
+                Module1.simpleButtonSlot, Module1.sliderSlot, Module1.staticImageSlot, Module1.tabGroupSlot, Module1.treeViewSlot, Module1.windowControlSlot,
+                Module1.recentItemViewState, Module1.paletteState, Module1.progressDialogState, Module1.menuState, Module1.menuItemState, Module1.newDialogState, Module1.startupState,
+                Module1.win32ControlHostHandleId, Module1.wpfControlHostHandleId, Module1.appHandleId, Module1.wpfSystemAccessHandleId, Module1.channelViewHandleId, Module1.imageListViewHandleId, Module1.layerViewHandleId, Module1.libraryCollectionViewHandleId, Module1.libraryViewHandleId,
+                Module1.activeImageHandleId, Module1.brushDabPreviewHandleId, Module1.checkBoxHandleId, Module1.colorIndicatorHandleId, Module1.colorMixerHandleId, Module1.colorSwatchStripHandleId, Module1.colorWheelHandleId, Module1.comboBoxHandleId, Module1.containerHandleId,
+                Module1.customPaletteButtonHandleId, Module1.dividerHandleId, Module1.dockPaletteHandleId, Module1.flyoutHandleId, Module1.dropDownSliderHandleId, Module1.groupBoxHandleId, Module1.imageButtonHandleId, Module1.labelHandleId, Module1.listBoxHandleId,
+                Module1.maskedEditHandleId, Module1.dld, Module1.panelHandleId, Module1.radioButtonHandleId, Module1.selectorHandleId, Module1.simpleButtonHandleId,
             };
             Assert.DoesNotContain(0, ids);
             Assert.Equal(ids.Length, ids.Distinct().Count());

@@ -24,9 +24,9 @@ internal partial class Module1
         *(int*)((nint)self + 4) = inHeight;
         return self;
     }
-    internal static void InitializeSlotA()
+    internal static void InitializeListBoxSlot()
     {
-        slotA = CreateSlot();
+        listBoxSlot = CreateSlot();
     }
     internal static unsafe std.ListBoxItems* GetListBoxItemStore(Cyrofen.Painter.Framework.ListBox* self)
     {
@@ -48,9 +48,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.ListBox;
     }
-    internal static void InitializeSlotB()
+    internal static void InitializeMaskedEditSlot()
     {
-        slotB = CreateSlot();
+        maskedEditSlot = CreateSlot();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsAlignedLeft(Cyrofen.Painter.Utility.TextAlignment* self)
@@ -97,9 +97,9 @@ internal partial class Module1
     {
         return (byte)((*(int*)self & 2048) == 2048 ? 1 : 0) != 0;
     }
-    internal static void InitializeSlotD()
+    internal static void InitializePanelSlot()
     {
-        slotD = CreateSlot();
+        panelSlot = CreateSlot();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsPanelCollapsed(Cyrofen.Painter.Framework.Panel* self)
@@ -122,9 +122,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.Panel;
     }
-    internal static void InitializeSlotE()
+    internal static void InitializeRadioButtonSlot()
     {
-        slotE = CreateSlot();
+        radioButtonSlot = CreateSlot();
     }
     internal static unsafe void OnRadioButtonMouseEnter(Cyrofen.Painter.Framework.RadioButton* self, Cyrofen.Painter.Framework.MouseResponder* inpSender)
     {
@@ -159,9 +159,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.RadioButton;
     }
-    internal static void InitializeSlotF()
+    internal static void InitializeSearchBoxSlot()
     {
-        slotF = CreateSlot();
+        searchBoxSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetSearchBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.SearchBox* self)
     {
@@ -203,9 +203,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.SearchBox;
     }
-    internal static void InitializeSlotG()
+    internal static void InitializeSelectorSlot()
     {
-        slotG = CreateSlot();
+        selectorSlot = CreateSlot();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSelectorActive(Cyrofen.Painter.Framework.Selector* self)
@@ -235,9 +235,9 @@ internal partial class Module1
     {
         return 8u;
     }
-    internal static void InitializeSlotH()
+    internal static void InitializeSimpleButtonSlot()
     {
-        slotH = CreateSlot();
+        simpleButtonSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.DataBinding.IEvent* GetSimpleButtonEvent(Cyrofen.Painter.Framework.SimpleButton* self)
     {
@@ -298,9 +298,9 @@ internal partial class Module1
     {
         return 4u;
     }
-    internal static void InitializeSlotI()
+    internal static void InitializeSliderSlot()
     {
-        slotI = CreateSlot();
+        sliderSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetSliderContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Slider* self)
     {
@@ -342,9 +342,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.Slider;
     }
-    internal static void InitializeSlotJ()
+    internal static void InitializeStaticImageSlot()
     {
-        slotJ = CreateSlot();
+        staticImageSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetStaticImageContainer(Cyrofen.Painter.Framework.Win.Unmanaged.StaticImage* self)
     {
@@ -386,9 +386,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.StaticImage;
     }
-    internal static void InitializeSlotK()
+    internal static void InitializeTabGroupSlot()
     {
-        slotK = CreateSlot();
+        tabGroupSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.TabGroupLayout* GetTabGroupLayout(Cyrofen.Painter.Framework.PanelLayout* self)
     {
@@ -503,9 +503,9 @@ internal partial class Module1
         *(int*)g = (int)pxSrc >>> 8 & 255;
         *(int*)b = (int)pxSrc & 255;
     }
-    internal static void InitializeSlotL()
+    internal static void InitializeTreeViewSlot()
     {
-        slotL = CreateSlot();
+        treeViewSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetTreeViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.TreeView* self)
     {
@@ -604,9 +604,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.TreeView;
     }
-    internal static void InitializeSlotM()
+    internal static void InitializeWindowControlSlot()
     {
-        slotM = CreateSlot();
+        windowControlSlot = CreateSlot();
     }
     internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetWindowControlContainer(Cyrofen.Painter.Framework.Win.Unmanaged.WindControl* self)
     {

@@ -2,8 +2,8 @@ internal partial class Module1 {
   internal static unsafe void delete(void* a, void* b) {
   }
 
-  internal static void InitializeHandleSlot01() {
-    um = CreateHandleId();
+  internal static void InitializeWin32ControlHostHandleId() {
+    win32ControlHostHandleId = CreateHandleId();
   }
 
   internal static unsafe void AssignByte(std.bj* _Alval, sbyte* _Pdest, sbyte* _Src) {
@@ -92,8 +92,8 @@ internal partial class Module1 {
     return a;
   }
 
-  internal static void InitializeHandleSlot02() {
-    afk = CreateHandleId();
+  internal static void InitializeWpfControlHostHandleId() {
+    wpfControlHostHandleId = CreateHandleId();
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -121,8 +121,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot03() {
-    aiu = CreateHandleId();
+  internal static void InitializeAppHandleId() {
+    appHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateAppContainer() {
@@ -145,8 +145,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot04() {
-    ale = CreateHandleId();
+  internal static void InitializeWpfSystemAccessHandleId() {
+    wpfSystemAccessHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateWpfSystemAccessContainer() {
@@ -169,8 +169,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot05() {
-    alo = CreateHandleId();
+  internal static void InitializeChannelViewHandleId() {
+    channelViewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateChannelViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ChannelView* inpBridge) {
@@ -193,8 +193,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot06() {
-    amo = CreateHandleId();
+  internal static void InitializeImageListViewHandleId() {
+    imageListViewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateImageListViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ImageListView* inpBridge) {
@@ -217,8 +217,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot07() {
-    aps = CreateHandleId();
+  internal static void InitializeLayerViewHandleId() {
+    layerViewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateLayerViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.LayerView* inpBridge) {
@@ -241,8 +241,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot08() {
-    arl = CreateHandleId();
+  internal static void InitializeLibraryCollectionViewHandleId() {
+    libraryCollectionViewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateLibraryCollectionViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.LibraryCollectionView* inpBridge) {
@@ -265,8 +265,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot09() {
-    auv = CreateHandleId();
+  internal static void InitializeLibraryViewHandleId() {
+    libraryViewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateLibraryViewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.LibraryView* inpBridge) {
@@ -289,8 +289,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot10() {
-    ayc = CreateHandleId();
+  internal static void InitializeActiveImageHandleId() {
+    activeImageHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateActiveImageContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ActiveImage* inpBridge) {
@@ -313,8 +313,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot11() {
-    bcn = CreateHandleId();
+  internal static void InitializeBrushDabPreviewHandleId() {
+    brushDabPreviewHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateBrushDabPreviewContainer(Cyrofen.Painter.Framework.Win.Unmanaged.BrushDabPreview* inpBridge) {
@@ -344,8 +344,8 @@ internal partial class Module1 {
     *b = pxSrc & 255;
   }
 
-  internal static void InitializeHandleSlot12() {
-    bgc = CreateHandleId();
+  internal static void InitializeCheckBoxHandleId() {
+    checkBoxHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateCheckBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.CheckBox* inpBridge) {
@@ -368,8 +368,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot13() {
-    bjm = CreateHandleId();
+  internal static void InitializeColorIndicatorHandleId() {
+    colorIndicatorHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateColorIndicatorContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorIndicator* inpBridge) {
@@ -392,8 +392,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot14() {
-    ble = CreateHandleId();
+  internal static void InitializeColorMixerHandleId() {
+    colorMixerHandleId = CreateHandleId();
   }
 
   internal static unsafe void ApplyCursorDescription(Cyrofen.Painter.Framework.CursorDescription* a) {
@@ -420,8 +420,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot15() {
-    bol = CreateHandleId();
+  internal static void InitializeColorSwatchStripHandleId() {
+    colorSwatchStripHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateColorSwatchStripContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorSwatchStrip* inpBridge) {
@@ -444,8 +444,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot16() {
-    bqe = CreateHandleId();
+  internal static void InitializeColorWheelHandleId() {
+    colorWheelHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateColorWheelContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ColorWheel* inpBridge) {
@@ -468,8 +468,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot17() {
-    bvs = CreateHandleId();
+  internal static void InitializeComboBoxHandleId() {
+    comboBoxHandleId = CreateHandleId();
   }
 
   internal static unsafe void ClearStdBuffer(std.hp* a) {
@@ -512,8 +512,8 @@ internal partial class Module1 {
     }
   }
 
-  internal static void InitializeHandleSlot18() {
-    bzx = CreateHandleId();
+  internal static void InitializeContainerHandleId() {
+    containerHandleId = CreateHandleId();
   }
 
   internal static unsafe float GetContainerMaxAlpha(Cyrofen.Painter.Framework.Win.Unmanaged.Container* a) {
@@ -544,8 +544,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot19() {
-    cde = CreateHandleId();
+  internal static void InitializeCustomPaletteButtonHandleId() {
+    customPaletteButtonHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateCustomPaletteButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.CustomPaletteButton* inpBridge) {
@@ -568,8 +568,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot20() {
-    cib = CreateHandleId();
+  internal static void InitializeDividerHandleId() {
+    dividerHandleId = CreateHandleId();
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -618,12 +618,12 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot21() {
-    cjw = CreateHandleId();
+  internal static void InitializeDockPaletteHandleId() {
+    dockPaletteHandleId = CreateHandleId();
   }
 
-  internal static void InitializeHandleSlot22() {
-    clp = CreateHandleId();
+  internal static void InitializeFlyoutHandleId() {
+    flyoutHandleId = CreateHandleId();
   }
 
   internal static unsafe void DisposeFlyoutWrapper(Cyrofen.Painter.Framework.Win.Unmanaged.Flyout* a) {
@@ -650,8 +650,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot23() {
-    cmm = CreateHandleId();
+  internal static void InitializeDropDownSliderHandleId() {
+    dropDownSliderHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateDropDownSliderContainer(Cyrofen.Painter.Framework.Win.Unmanaged.DropDownSlider* inpBridge) {
@@ -674,8 +674,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot24() {
-    cqj = CreateHandleId();
+  internal static void InitializeGroupBoxHandleId() {
+    groupBoxHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateGroupBoxContainer(Cyrofen.Painter.Framework.Win.Unmanaged.GroupBox* inpBridge) {
@@ -698,8 +698,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot25() {
-    cuj = CreateHandleId();
+  internal static void InitializeImageButtonHandleId() {
+    imageButtonHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateImageButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.ImageButton* inpBridge) {
@@ -722,8 +722,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot26() {
-    cxz = CreateHandleId();
+  internal static void InitializeLabelHandleId() {
+    labelHandleId = CreateHandleId();
   }
 
   internal static unsafe void ResetLabel(Cyrofen.Painter.Framework.Win.Unmanaged.Label* a) {
@@ -752,8 +752,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot27() {
-    ddc = CreateHandleId();
+  internal static void InitializeListBoxHandleId() {
+    listBoxHandleId = CreateHandleId();
   }
 
   internal static unsafe int GetListBoxDefaultWidth(Cyrofen.Painter.Framework.Win.Unmanaged.ListBox* a) {
@@ -784,8 +784,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot28() {
-    dhb = CreateHandleId();
+  internal static void InitializeMaskedEditHandleId() {
+    maskedEditHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateMaskedEditContainer(Cyrofen.Painter.Framework.Win.Unmanaged.MaskedEdit* inpBridge) {
@@ -812,8 +812,8 @@ internal partial class Module1 {
     dld = CreateHandleId();
   }
 
-  internal static void InitializeHandleSlot30() {
-    dmd = CreateHandleId();
+  internal static void InitializePanelHandleId() {
+    panelHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreatePanelContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Panel* inpBridge) {
@@ -836,8 +836,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot31() {
-    dnn = CreateHandleId();
+  internal static void InitializeRadioButtonHandleId() {
+    radioButtonHandleId = CreateHandleId();
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateRadioButtonContainer(Cyrofen.Painter.Framework.Win.Unmanaged.RadioButton* inpBridge) {
@@ -860,8 +860,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot32() {
-    dqt = CreateHandleId();
+  internal static void InitializeSelectorHandleId() {
+    selectorHandleId = CreateHandleId();
   }
 
   internal static unsafe void DisposeSelectorWrapper(Cyrofen.Painter.Framework.Win.Unmanaged.Selector* a) {
@@ -888,8 +888,8 @@ internal partial class Module1 {
     return result;
   }
 
-  internal static void InitializeHandleSlot33() {
-    dtx = CreateHandleId();
+  internal static void InitializeSimpleButtonHandleId() {
+    simpleButtonHandleId = CreateHandleId();
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

@@ -4,88 +4,88 @@ using Managed = Cyrofen.Painter.Framework.Win.Managed;
 internal unsafe partial class Module1 {
 
     static Module1() {
-        InitializeBol();
-        InitializeBpr();
-        InitializeBpu();
-        InitializeBqc();
+        InitializeWpfControlHostId();
+        InitializeAppId();
+        InitializeSystemAccessId();
+        InitializeChannelViewId();
 
-        InitBroCache();
+        InitImageListViewCache();
         InitLayerViewCache();
-        InitBtrCache();
-        InitBvmCache();
-        InitBwnCache();
-        InitBzdCache();
-        InitCakCache();
-        InitCbnCache();
+        InitLibraryCollectionViewCache();
+        InitLibraryViewCache();
+        InitActiveImageCache();
+        InitBrushDabPreviewCache();
+        InitCheckBoxCache();
+        InitColorIndicatorCache();
 
         InitializeColorIndicatorStatics();
         InitializeColorSwatchStatics();
         InitializeColorWheelStatics();
         InitializeComboBoxStatics();
 
-        InitCmsField();
-        InitCnnField();
-        InitCpiField();
-        InitCqeField();
-        InitCsbField();
-        InitCtuField();
-        InitCvcField();
+        InitDividerField();
+        InitDockPaletteField();
+        InitFlyoutField();
+        InitDropDownSliderField();
+        InitGroupBoxField();
+        InitImageButtonField();
+        InitLabelField();
 
-        InitializeSlotA();
-        InitializeSlotB();
+        InitializeListBoxSlot();
+        InitializeMaskedEditSlot();
         InitializeSlotC();
-        InitializeSlotD();
-        InitializeSlotE();
-        InitializeSlotF();
-        InitializeSlotG();
-        InitializeSlotH();
-        InitializeSlotI();
-        InitializeSlotJ();
-        InitializeSlotK();
-        InitializeSlotL();
-        InitializeSlotM();
+        InitializePanelSlot();
+        InitializeRadioButtonSlot();
+        InitializeSearchBoxSlot();
+        InitializeSelectorSlot();
+        InitializeSimpleButtonSlot();
+        InitializeSliderSlot();
+        InitializeStaticImageSlot();
+        InitializeTabGroupSlot();
+        InitializeTreeViewSlot();
+        InitializeWindowControlSlot();
 
-        InitializeDlsState();
-        InitializeDmzState();
-        InitializeDolState();
-        InitializeDpwState();
-        InitializeDqpState();
-        InitializeDrzState();
-        InitializeDtxState();
+        InitializeRecentItemViewState();
+        InitializePaletteState();
+        InitializeProgressDialogState();
+        InitializeMenuState();
+        InitializeMenuItemState();
+        InitializeNewDialogState();
+        InitializeStartupState();
 
-        InitializeHandleSlot01();
-        InitializeHandleSlot02();
-        InitializeHandleSlot03();
-        InitializeHandleSlot04();
-        InitializeHandleSlot05();
-        InitializeHandleSlot06();
-        InitializeHandleSlot07();
-        InitializeHandleSlot08();
-        InitializeHandleSlot09();
-        InitializeHandleSlot10();
-        InitializeHandleSlot11();
-        InitializeHandleSlot12();
-        InitializeHandleSlot13();
-        InitializeHandleSlot14();
-        InitializeHandleSlot15();
-        InitializeHandleSlot16();
-        InitializeHandleSlot17();
-        InitializeHandleSlot18();
-        InitializeHandleSlot19();
-        InitializeHandleSlot20();
-        InitializeHandleSlot21();
-        InitializeHandleSlot22();
-        InitializeHandleSlot23();
-        InitializeHandleSlot24();
-        InitializeHandleSlot25();
-        InitializeHandleSlot26();
-        InitializeHandleSlot27();
-        InitializeHandleSlot28();
+        InitializeWin32ControlHostHandleId();
+        InitializeWpfControlHostHandleId();
+        InitializeAppHandleId();
+        InitializeWpfSystemAccessHandleId();
+        InitializeChannelViewHandleId();
+        InitializeImageListViewHandleId();
+        InitializeLayerViewHandleId();
+        InitializeLibraryCollectionViewHandleId();
+        InitializeLibraryViewHandleId();
+        InitializeActiveImageHandleId();
+        InitializeBrushDabPreviewHandleId();
+        InitializeCheckBoxHandleId();
+        InitializeColorIndicatorHandleId();
+        InitializeColorMixerHandleId();
+        InitializeColorSwatchStripHandleId();
+        InitializeColorWheelHandleId();
+        InitializeComboBoxHandleId();
+        InitializeContainerHandleId();
+        InitializeCustomPaletteButtonHandleId();
+        InitializeDividerHandleId();
+        InitializeDockPaletteHandleId();
+        InitializeFlyoutHandleId();
+        InitializeDropDownSliderHandleId();
+        InitializeGroupBoxHandleId();
+        InitializeImageButtonHandleId();
+        InitializeLabelHandleId();
+        InitializeListBoxHandleId();
+        InitializeMaskedEditHandleId();
         InitializeHandleSlot29();
-        InitializeHandleSlot30();
-        InitializeHandleSlot31();
-        InitializeHandleSlot32();
-        InitializeHandleSlot33();
+        InitializePanelHandleId();
+        InitializeRadioButtonHandleId();
+        InitializeSelectorHandleId();
+        InitializeSimpleButtonHandleId();
     }
 
     #region The App
@@ -96,30 +96,30 @@ internal unsafe partial class Module1 {
 
     #region Static ids (CreateStaticId)
 
-    internal static int BolId;
-    internal static int BprId;
-    internal static int BpuId;
-    internal static int BqcId;
+    internal static int WpfControlHostId;
+    internal static int AppId;
+    internal static int SystemAccessId;
+    internal static int ChannelViewId;
 
     #endregion
 
     #region Static caches (CreateStaticId)
 
-    internal static int bro;
-    internal static int bsq;
-    internal static int btr;
-    internal static int bvm;
-    internal static int bwn;
-    internal static int bzd;
-    internal static int cak;
-    internal static int cbn;
-    internal static int cms;
-    internal static int cnn;
-    internal static int cpi;
-    internal static int cqe;
-    internal static int csb;
-    internal static int ctu;
-    internal static int cvc;
+    internal static int imageListViewCache;
+    internal static int layerViewCache;
+    internal static int libraryCollectionViewCache;
+    internal static int libraryViewCache;
+    internal static int activeImageCache;
+    internal static int brushDabPreviewCache;
+    internal static int checkBoxCache;
+    internal static int colorIndicatorCache;
+    internal static int dividerField;
+    internal static int dockPaletteField;
+    internal static int flyoutField;
+    internal static int dropDownSliderField;
+    internal static int groupBoxField;
+    internal static int imageButtonField;
+    internal static int labelField;
 
     #endregion
 
@@ -134,69 +134,69 @@ internal unsafe partial class Module1 {
 
     #region Slots (CreateSlot)
 
-    internal static int slotA;
-    internal static int slotB;
+    internal static int listBoxSlot;
+    internal static int maskedEditSlot;
     internal static int slotC;
-    internal static int slotD;
-    internal static int slotE;
-    internal static int slotF;
-    internal static int slotG;
-    internal static int slotH;
-    internal static int slotI;
-    internal static int slotJ;
-    internal static int slotK;
-    internal static int slotL;
-    internal static int slotM;
+    internal static int panelSlot;
+    internal static int radioButtonSlot;
+    internal static int searchBoxSlot;
+    internal static int selectorSlot;
+    internal static int simpleButtonSlot;
+    internal static int sliderSlot;
+    internal static int staticImageSlot;
+    internal static int tabGroupSlot;
+    internal static int treeViewSlot;
+    internal static int windowControlSlot;
 
     #endregion
 
     #region Module states (CreateModuleStateToken)
 
-    internal static int dlsState;
-    internal static int dmzState;
-    internal static int dolState;
-    internal static int dpwState;
-    internal static int dqpState;
-    internal static int drzState;
-    internal static int dtxState;
+    internal static int recentItemViewState;
+    internal static int paletteState;
+    internal static int progressDialogState;
+    internal static int menuState;
+    internal static int menuItemState;
+    internal static int newDialogState;
+    internal static int startupState;
 
     #endregion
 
     #region Handle ids (CreateHandleId)
 
-    internal static int um;
-    internal static int afk;
-    internal static int aiu;
-    internal static int ale;
-    internal static int alo;
-    internal static int amo;
-    internal static int aps;
-    internal static int arl;
-    internal static int auv;
-    internal static int ayc;
-    internal static int bcn;
-    internal static int bgc;
-    internal static int bjm;
-    internal static int ble;
-    internal static int bol;
-    internal static int bqe;
-    internal static int bvs;
-    internal static int bzx;
-    internal static int cde;
-    internal static int cib;
-    internal static int cjw;
-    internal static int clp;
-    internal static int cmm;
-    internal static int cqj;
-    internal static int cuj;
-    internal static int cxz;
-    internal static int ddc;
-    internal static int dhb;
+    internal static int win32ControlHostHandleId;
+    internal static int wpfControlHostHandleId;
+    internal static int appHandleId;
+    internal static int wpfSystemAccessHandleId;
+    internal static int channelViewHandleId;
+    internal static int imageListViewHandleId;
+    internal static int layerViewHandleId;
+    internal static int libraryCollectionViewHandleId;
+    internal static int libraryViewHandleId;
+    internal static int activeImageHandleId;
+    internal static int brushDabPreviewHandleId;
+    internal static int checkBoxHandleId;
+    internal static int colorIndicatorHandleId;
+    internal static int colorMixerHandleId;
+    internal static int colorSwatchStripHandleId;
+    internal static int colorWheelHandleId;
+    internal static int comboBoxHandleId;
+    internal static int containerHandleId;
+    internal static int customPaletteButtonHandleId;
+    internal static int dividerHandleId;
+    internal static int dockPaletteHandleId;
+    internal static int flyoutHandleId;
+    internal static int dropDownSliderHandleId;
+    internal static int groupBoxHandleId;
+    internal static int imageButtonHandleId;
+    internal static int labelHandleId;
+    internal static int listBoxHandleId;
+    internal static int maskedEditHandleId;
     internal static int dld;
-    internal static int dmd;
-    internal static int dnn;
-    internal static int dqt;
-    internal static int dtx;
+    internal static int panelHandleId;
+    internal static int radioButtonHandleId;
+    internal static int selectorHandleId;
+    internal static int simpleButtonHandleId;
 
     #endregion
 

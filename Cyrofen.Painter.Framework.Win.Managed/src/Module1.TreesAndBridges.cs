@@ -61,7 +61,7 @@ internal partial class Module1 {
 	internal static unsafe void* ReleaseTreeNodeValue(@std.TreeNodeLinkSlot._Node* a, uint b) {DestroyListValue(&a->@__myval);if((b&1u)!=0)delete((void*)a);return a;}
 	internal static unsafe void DestroyTreeNodeValueAlt(@std.TreeNodeLinkSlot._Node* a) {DestroyListValue(&a->@__myval);}
 	internal static unsafe @std._Container_proxy* ClearContainerProxy(@std._Container_proxy* a) {a->_Myfirstiter=null;a->_Mycont=null;return a;}
-	internal static void InitCmsField() {cms = CreateStaticId();}
+	internal static void InitDividerField() {dividerField = CreateStaticId();}
 	internal static unsafe @std.StringHolder* ReturnStringHolderArgument(@std.StringHolder* a, @std.AllocatorTag _Parg) => a;
 	internal static unsafe @std.StringAllocator* ReturnStringAllocator(@std.StringAllocator* a, @std.StringAllocTraits* b) => a;
 	internal static unsafe @std.StringTreeNode* ConstructStringTreeBase(@std.StringTreeNode* a, @std.AllocatorTag* _Parg, @std.StringAllocTraits* _Al) => a;
@@ -106,7 +106,7 @@ internal partial class Module1 {
 	internal static unsafe int GetDividerExpandedHeight(@Cyrofen.Painter.Framework.Win.Unmanaged.Divider* a) => (*((int*)a-9) != 0) ? 42 : 11;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.Divider GetManagedDivider(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.Divider;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.Divider GetManagedDividerAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.Divider;
-	internal static void InitCnnField() {cnn = CreateStaticId();}
+	internal static void InitDockPaletteField() {dockPaletteField = CreateStaticId();}
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsColorSet(@Cyrofen.Painter.Utility.Color* a) => ((*((byte*)a)==0) ? (byte)0 : (byte)1) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -124,18 +124,18 @@ internal partial class Module1 {
 	internal static unsafe void DeallocatePreferenceCodec(@ZalviTix.Detail.PreferenceCodec* a, @std.NativeValue* v) {}
 	internal static unsafe uint GetPreferenceCodecSize(@ZalviTix.Detail.PreferenceCodec* a) => 4;
 	internal static unsafe uint FindCharacterInStringBuffer(@std.StringBuffer* a, char* _Ptr, uint _Off, uint _Count) {uint size=*(uint*)((byte*)a+16);if(0<size){uint index=(_Off<size)?_Off:(size-1U);char* nonnull_cur = (*(uint*)((byte*)a+20)>=8U) ? *(char**)a : (char*)a;char* cur=nonnull_cur+index;for(;;){bool inSet=false;for(uint i=0;i<_Count;i++){if(_Ptr[i]==*cur){inSet=true;break;}}if(!inSet)return (uint)(cur-nonnull_cur);if((nint)cur==(nint)GetStringBufferData(a))break;cur--;}}return uint.MaxValue;}
-	internal static void InitCpiField() {cpi = CreateStaticId();}
+	internal static void InitFlyoutField() {flyoutField = CreateStaticId();}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetFlyoutContainer(@Cyrofen.Painter.Framework.Win.Unmanaged.Flyout* a) => a->@__pBridge;
 	internal static unsafe void DestroyFlyoutBase(@Cyrofen.Painter.Framework.Win.Unmanaged.Flyout* a) {DisposeFlyout((@Cyrofen.Painter.Framework.Flyout*)a);}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.Flyout GetManagedFlyout(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.Flyout;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.Flyout GetManagedFlyoutAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.Flyout;
-	internal static void InitCqeField() {cqe = CreateStaticId();}
+	internal static void InitDropDownSliderField() {dropDownSliderField = CreateStaticId();}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetDropDownSliderContainer(@Cyrofen.Painter.Framework.Win.Unmanaged.DropDownSlider* a) => a->@__pBridge;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.DropDownSlider GetManagedDropDownSlider(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.DropDownSlider;
 	internal static unsafe void DeallocatePreferenceValueCodec(@ZalviTix.Detail.PreferenceValueCodec* a, @std.NativeValue* v) {}
 	internal static unsafe uint GetPreferenceValueCodecSize(@ZalviTix.Detail.PreferenceValueCodec* a) => 4;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.DropDownSlider GetManagedDropDownSliderAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.DropDownSlider;
-	internal static void InitCsbField() {csb = CreateStaticId();}
+	internal static void InitGroupBoxField() {groupBoxField = CreateStaticId();}
 	internal static unsafe void ResetDrawingTraitsClient(@Cyrofen.Painter.Utility.DrawingTraits* a) {a->InpHost=null;}
 	internal static unsafe void SetDrawingTraitsClient(@Cyrofen.Painter.Utility.DrawingTraits* a, @Cyrofen.Painter.Utility.IDrawingClient* inpHost) {a->InpHost=inpHost;}
 	internal static unsafe @Cyrofen.Painter.Utility.IDrawingTraits* GetGroupBoxDrawingTraits(@Cyrofen.Painter.Framework.GroupBox* a) => (@Cyrofen.Painter.Utility.IDrawingTraits*)((a!=(@Cyrofen.Painter.Framework.GroupBox*)8)?(byte*)a+3144:null);
@@ -146,7 +146,7 @@ internal partial class Module1 {
 	internal static unsafe void DestroyGroupBoxBase(@Cyrofen.Painter.Framework.Win.Unmanaged.GroupBox* a) {CreateFrameworkObject((@Cyrofen.Painter.Framework.Object*)((byte*)a+-432));(GetGcHandleTarget(*(@ManagedObjectBase**)((byte*)a-8)) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox).create();}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.GroupBox GetManagedGroupBox(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.GroupBox GetManagedGroupBoxAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox;
-	internal static void InitCtuField() {ctu = CreateStaticId();}
+	internal static void InitImageButtonField() {imageButtonField = CreateStaticId();}
 	internal static unsafe @Cyrofen.Painter.DataBinding.IEvent* GetImageButtonEvent(@Cyrofen.Painter.Framework.ImageButton* a) => (@Cyrofen.Painter.DataBinding.IEvent*)((byte*)a+3780);
 	internal static unsafe @Cyrofen.Painter.Utility.ImageBuffer* GetImageButtonBuffer(@Cyrofen.Painter.Framework.ImageButton* a) => a->mpImageBuffer;
 	internal static unsafe @Cyrofen.Painter.DataBinding.IEvent* GetImageButtonClickEvent(@Cyrofen.Painter.Framework.ImageButton* a) => (@Cyrofen.Painter.DataBinding.IEvent*)((byte*)a+468);
@@ -160,7 +160,7 @@ internal partial class Module1 {
 	internal static unsafe void DestroyImageButtonBase(@Cyrofen.Painter.Framework.Win.Unmanaged.ImageButton* a) {DestroyFrameworkObject((@Cyrofen.Painter.Framework.Object*)((byte*)a+-944));}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ImageButton GetManagedImageButton(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.ImageButton;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ImageButton GetManagedImageButtonAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.ImageButton;
-	internal static void InitCvcField() {cvc = CreateStaticId();}
+	internal static void InitLabelField() {labelField = CreateStaticId();}
 	internal static unsafe void DoNothingLabelHandler(@Cyrofen.Painter.Framework.Label* a, @Cyrofen.Painter.Framework.MouseResponder* inpSender) {}
 	internal static unsafe @Cyrofen.Painter.Utility.IDrawingTraits* GetLabelDrawingTraits(@Cyrofen.Painter.Framework.Label* a) => (@Cyrofen.Painter.Utility.IDrawingTraits*)((byte*)a+3468);
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetLabelContainer(@Cyrofen.Painter.Framework.Win.Unmanaged.Label* a) => a->@__pBridge;

@@ -76,9 +76,9 @@ internal partial class Module1
         return AssignString(target, right);
     }
 
-    internal static void InitBroCache()
+    internal static void InitImageListViewCache()
     {
-        bro = CreateStaticId();
+        imageListViewCache = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetImageListViewContainer(Unmanaged.ImageListView* view)
@@ -274,7 +274,7 @@ internal partial class Module1
 
     internal static void InitLayerViewCache()
     {
-        bsq = CreateStaticId();
+        layerViewCache = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetLayerViewContainer(Unmanaged.LayerView* view)
@@ -353,9 +353,9 @@ internal partial class Module1
         return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.LayerView;
     }
 
-    internal static void InitBtrCache()
+    internal static void InitLibraryCollectionViewCache()
     {
-        btr = CreateStaticId();
+        libraryCollectionViewCache = CreateStaticId();
     }
 
     internal static unsafe std.IteratorSource2* GetLibraryViewSource(Framework.LibraryCollectionView* view)
@@ -485,9 +485,9 @@ internal partial class Module1
         return 4u;
     }
 
-    internal static void InitBvmCache()
+    internal static void InitLibraryViewCache()
     {
-        bvm = CreateStaticId();
+        libraryViewCache = CreateStaticId();
     }
 
     internal static unsafe void OnParentMenuChanged(Framework.LibraryView* view, Framework.Menu* parentMenu)
@@ -595,9 +595,9 @@ internal partial class Module1
         return target;
     }
 
-    internal static void InitBwnCache()
+    internal static void InitActiveImageCache()
     {
-        bwn = CreateStaticId();
+        activeImageCache = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetActiveImageContainer(Unmanaged.ActiveImage* image)
@@ -674,9 +674,9 @@ internal partial class Module1
         return point;
     }
 
-    internal static void InitBzdCache()
+    internal static void InitBrushDabPreviewCache()
     {
-        bzd = CreateStaticId();
+        brushDabPreviewCache = CreateStaticId();
     }
 
     internal static unsafe Managed.ObjectContainer* GetBrushDabPreviewContainer(Unmanaged.BrushDabPreview* preview)
@@ -786,9 +786,9 @@ internal partial class Module1
         *blue = pxSrc & 255;
     }
 
-    internal static void InitCakCache()
+    internal static void InitCheckBoxCache()
     {
-        cak = CreateStaticId();
+        checkBoxCache = CreateStaticId();
     }
 
     internal static unsafe void OnCheckBoxMouseEnter(Framework.CheckBox* checkBox, Framework.MouseResponder* inpSender)
@@ -858,9 +858,9 @@ internal partial class Module1
         return size;
     }
 
-    internal static void InitCbnCache()
+    internal static void InitColorIndicatorCache()
     {
-        cbn = CreateStaticId();
+        colorIndicatorCache = CreateStaticId();
     }
 
     internal static unsafe byte GetColorRed(Utility.Color* color)

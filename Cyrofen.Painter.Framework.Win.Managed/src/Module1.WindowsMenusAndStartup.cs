@@ -23,9 +23,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.WindControl;
 	}
 
-	internal static void InitializeDlsState()
+	internal static void InitializeRecentItemViewState()
 	{
-		dlsState = CreateModuleStateToken();
+		recentItemViewState = CreateModuleStateToken();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -90,9 +90,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.RecentItemView;
 	}
 
-	internal static void InitializeDmzState()
+	internal static void InitializePaletteState()
 	{
-		dmzState = CreateModuleStateToken();
+		paletteState = CreateModuleStateToken();
 	}
 
 	internal static unsafe Utility.IDrawingTraits* GetPaletteDrawingTraits(Framework.Palette* palette)
@@ -174,9 +174,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Framework.Win.Assembly.IFrameworkObjectBridge;
 	}
 
-	internal static void InitializeDolState()
+	internal static void InitializeProgressDialogState()
 	{
-		dolState = CreateModuleStateToken();
+		progressDialogState = CreateModuleStateToken();
 	}
 
 	internal static unsafe StringHeadHandle* ConstructStringFromKey(StringTreeBase* tree, StringHeadHandle* result, FlagRecord* _Keyval)
@@ -504,9 +504,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.ProgressDialog;
 	}
 
-	internal static void InitializeDpwState()
+	internal static void InitializeMenuState()
 	{
-		dpwState = CreateModuleStateToken();
+		menuState = CreateModuleStateToken();
 	}
 
 	internal static unsafe Managed.ObjectContainer* GetMenuContainer(Unmanaged.Menu* menu)
@@ -550,9 +550,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.MenuItem;
 	}
 
-	internal static void InitializeDqpState()
+	internal static void InitializeMenuItemState()
 	{
-		dqpState = CreateModuleStateToken();
+		menuItemState = CreateModuleStateToken();
 	}
 
 	internal static unsafe void ApplyDynamicMenuItemInfo(Framework.IDynamicMenuItemInfo* info, Framework.MenuItem* menuItem)
@@ -643,9 +643,9 @@ internal partial class Module1
 		return null;
 	}
 
-	internal static void InitializeDrzState()
+	internal static void InitializeNewDialogState()
 	{
-		drzState = CreateModuleStateToken();
+		newDialogState = CreateModuleStateToken();
 	}
 
 	internal static unsafe Utility.IDrawingTraits* GetNewDialogTraits(Framework.NewDialog* dialog)
@@ -690,9 +690,9 @@ internal partial class Module1
 		return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.NewDialog;
 	}
 
-	internal static void InitializeDtxState()
+	internal static void InitializeStartupState()
 	{
-		dtxState = CreateModuleStateToken();
+		startupState = CreateModuleStateToken();
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

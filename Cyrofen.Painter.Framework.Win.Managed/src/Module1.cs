@@ -482,8 +482,8 @@ internal unsafe partial class Module1 {
         return rect;
     }
 
-    internal static void InitializeBol() {
-        BolId = CreateStaticId();
+    internal static void InitializeWpfControlHostId() {
+        WpfControlHostId = CreateStaticId();
     }
 
     internal static std.FlagRecord* InitStringBuffer(std.FlagRecord* record) {
@@ -566,8 +566,8 @@ internal unsafe partial class Module1 {
         return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.Menu;
     }
 
-    internal static void InitializeBpr() {
-        BprId = CreateStaticId();
+    internal static void InitializeAppId() {
+        AppId = CreateStaticId();
     }
 
     internal static uint GetPreferredSize() {
@@ -593,8 +593,8 @@ internal unsafe partial class Module1 {
         return GetGcHandleTarget((ManagedObjectBase*)container) as WinAssembly.App;
     }
 
-    internal static void InitializeBpu() {
-        BpuId = CreateStaticId();
+    internal static void InitializeSystemAccessId() {
+        SystemAccessId = CreateStaticId();
     }
 
     internal static Managed.ObjectContainer* GetSystemAccessContainer(Unmanaged.WPFSystemAccess* access) {
@@ -628,8 +628,8 @@ internal unsafe partial class Module1 {
         return GetGcHandleTarget((ManagedObjectBase*)container) as Managed.WPFSystemAccess;
     }
 
-    internal static void InitializeBqc() {
-        BqcId = CreateStaticId();
+    internal static void InitializeChannelViewId() {
+        ChannelViewId = CreateStaticId();
     }
 
     internal static Managed.ObjectContainer* GetChannelViewContainer(Unmanaged.ChannelView* view) {
