@@ -9,7 +9,7 @@ internal unsafe struct ManagedObjectBase
 }
 
 /// <summary> 64-bit gcroot holder: one GC handle stored as 8 bytes. </summary>
-internal struct OpaqueBlock8A
+internal struct GcHandleHolder
 {
     public long mHandle;
 }
@@ -199,5 +199,5 @@ internal struct DataPairC
 /// <summary> UTF-8 text of the host: a std::string. </summary>
 internal struct TMCStringUTF8
 {
-    public std.FlagRecord mText;
+    public std.NarrowString mText;
 }

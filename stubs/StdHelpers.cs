@@ -133,13 +133,13 @@ internal unsafe partial class Module1
     }
     #endregion
 
-    #region string (std.FlagRecord: heap text from capacity 16)
-    private static sbyte* NarrowText(FlagRecord* text)
+    #region string (std.NarrowString: heap text from capacity 16)
+    private static sbyte* NarrowText(NarrowString* text)
     {
         return text->_Myres >= 16u ? text->_Ptr : (sbyte*)text;
     }
 
-    private static void TidyNarrow(FlagRecord* text)
+    private static void TidyNarrow(NarrowString* text)
     {
         if (text->_Myres >= 16u)
         {
@@ -150,7 +150,7 @@ internal unsafe partial class Module1
         *(sbyte*)text = 0;
     }
 
-    private static void GrowNarrow(FlagRecord* text, uint count)
+    private static void GrowNarrow(NarrowString* text, uint count)
     {
         uint capacity = text->_Myres >= 16u ? text->_Myres : 15u;
         if (count <= capacity)
@@ -169,7 +169,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::assign(const basic_string&amp; right, size_type offset, size_type count). </summary>
-    internal static FlagRecord* AssignSubstring(FlagRecord* target, FlagRecord* right, uint offset, uint count)
+    internal static NarrowString* AssignSubstring(NarrowString* target, NarrowString* right, uint offset, uint count)
     {
         if (right->_Mysize < offset)
         {
@@ -188,7 +188,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> basic_string::compare(offset, count, ptr, ptrCount), bytes compared unsigned. </summary>
-    internal static int CompareStringRange(FlagRecord* text, uint offset, uint count, sbyte* ptr, uint ptrCount)
+    internal static int CompareStringRange(NarrowString* text, uint offset, uint count, sbyte* ptr, uint ptrCount)
     {
         if (text->_Mysize < offset)
         {
@@ -204,7 +204,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> Copy-constructs pair&lt;const string, string&gt; at value. </summary>
-    internal static void ConstructStringPair(StringValueTraits* value, FlagRecord* first, FlagRecord* second)
+    internal static void ConstructStringPair(StringValueTraits* value, NarrowString* first, NarrowString* second)
     {
         StringNodeValue* pair = (StringNodeValue*)value;
         AssignSubstring(InitStringBuffer(&pair->first), first, 0u, uint.MaxValue);
@@ -212,7 +212,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> Move-constructs pair&lt;const string, string&gt; at value: first and second are left empty. </summary>
-    internal static void ConstructStringPairFrom(StringValueTraits* value, FlagRecord* first, FlagRecord* second)
+    internal static void ConstructStringPairFrom(StringValueTraits* value, NarrowString* first, NarrowString* second)
     {
         StringNodeValue* pair = (StringNodeValue*)value;
         InitializeStringFrom(&pair->first, first);
@@ -262,7 +262,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> lower_bound: the first node whose key is not less than key, or the head. </summary>
-    internal static void* FindLowerBound(StringTreeBase* tree, FlagRecord* key)
+    internal static void* FindLowerBound(StringTreeBase* tree, NarrowString* key)
     {
         StringTreeNode._Node* where = tree->__myhead;
         StringTreeNode._Node* node = where->__parent;
@@ -518,15 +518,15 @@ internal unsafe partial class Module1
     }
 
     /// <summary> ~list: frees every node and the head. </summary>
-    internal static void DestroyList(bm* list)
+    internal static void DestroyList(ListValue* list)
     {
-        bq._Node* head = list->_Myhead;
+        ListNode._Node* head = list->_Myhead;
         if (head != null)
         {
-            bq._Node* node = head->_Next;
+            ListNode._Node* node = head->_Next;
             while (node != head)
             {
-                bq._Node* next = node->_Next;
+                ListNode._Node* next = node->_Next;
                 delete(node);
                 node = next;
             }
@@ -537,7 +537,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> List iterator ++. </summary>
-    internal static void IncrementListIterator(br* iterator)
+    internal static void IncrementListIterator(ListConstIterator* iterator)
     {
         iterator->_Ptr = iterator->_Ptr->_Next;
     }
@@ -599,7 +599,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary> vector&lt;unsigned int&gt;::_Tidy. </summary>
-    internal static void TidyUintVector(hp* vector)
+    internal static void TidyUintVector(UintVector* vector)
     {
         delete(vector->_Myfirst);
         vector->_Myfirst = null;

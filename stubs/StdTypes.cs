@@ -9,7 +9,7 @@ namespace std
     /// else a pointer to them; size at +16, capacity at +20.
     /// </summary>
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    internal unsafe struct FlagRecord
+    internal unsafe struct NarrowString
     {
         [FieldOffset(0)]
         public sbyte* _Ptr;
@@ -77,10 +77,10 @@ namespace std
     internal struct StringNodeValue
     {
         [FieldOffset(0)]
-        public FlagRecord first;
+        public NarrowString first;
 
         [FieldOffset(28)]
-        public FlagRecord second;
+        public NarrowString second;
     }
 
     internal struct StringTreeNode
@@ -421,23 +421,23 @@ namespace std
     #endregion
 
     #region 64-bit instances
-    internal struct bj
+    internal struct CharAllocator
     {
     }
 
-    internal struct ho
+    internal struct UintAllocator
     {
     }
 
     /// <summary> vector&lt;unsigned int&gt;. </summary>
-    internal unsafe struct hp
+    internal unsafe struct UintVector
     {
         public uint* _Myfirst;
         public uint* _Mylast;
         public uint* _Myend;
     }
 
-    internal struct bq
+    internal struct ListNode
     {
         internal unsafe struct _Node
         {
@@ -446,28 +446,28 @@ namespace std
         }
     }
 
-    internal struct bl
+    internal struct ListObject
     {
     }
 
     /// <summary> list value: the head node and the element count. </summary>
-    internal unsafe struct bm
+    internal unsafe struct ListValue
     {
-        public bq._Node* _Myhead;
+        public ListNode._Node* _Myhead;
         public nuint _Mysize;
     }
 
-    internal unsafe struct br
+    internal unsafe struct ListConstIterator
     {
-        public bq._Node* _Ptr;
+        public ListNode._Node* _Ptr;
     }
 
-    internal unsafe struct at
+    internal unsafe struct ListIterator
     {
-        public bq._Node* _Ptr;
+        public ListNode._Node* _Ptr;
     }
 
-    internal struct bw
+    internal struct ListNodeAllocator
     {
     }
     #endregion

@@ -14,9 +14,9 @@ namespace Cyrofen.Painter.Framework.Win.Tests
             Unmanaged.ChannelView* view = (Unmanaged.ChannelView*)(block + 1180);
             DataBinding.CaptionBinding* binding = (DataBinding.CaptionBinding*)(block + 8);
             RecordingChannelView managed = new RecordingChannelView(view);
-            OpaqueBlock8A* holder = memory.Alloc<OpaqueBlock8A>();
+            GcHandleHolder* holder = memory.Alloc<GcHandleHolder>();
             Module1.SetGcHandleTarget(Module1.AllocateGcHandle(holder), managed);
-            *(OpaqueBlock8A**)(block + 1172) = holder;
+            *(GcHandleHolder**)(block + 1172) = holder;
             try
             {
                 Module1.SetChannelViewCaption(view, memory.Wide(caption));

@@ -34,9 +34,9 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         }
 
         /// <summary> A std::string at target (or in a new block): the bytes inline below 16, else in a block of their own. </summary>
-        public std.FlagRecord* Narrow(string text, std.FlagRecord* target = null)
+        public std.NarrowString* Narrow(string text, std.NarrowString* target = null)
         {
-            target = target != null ? target : Alloc<std.FlagRecord>();
+            target = target != null ? target : Alloc<std.NarrowString>();
             target->_Mysize = (uint)text.Length;
             target->_Myres = text.Length < 16 ? 15u : (uint)text.Length | 15u;
             sbyte* data = text.Length < 16 ? (sbyte*)target : target->_Ptr = (sbyte*)Alloc((int)target->_Myres + 1);
@@ -53,7 +53,7 @@ namespace Cyrofen.Painter.Framework.Win.Tests
             return new string(text->_Myres >= 8u ? text->_Ptr : (char*)text, 0, (int)text->_Mysize);
         }
 
-        public static string Read(std.FlagRecord* text)
+        public static string Read(std.NarrowString* text)
         {
             return new string(text->_Myres >= 16u ? text->_Ptr : (sbyte*)text, 0, (int)text->_Mysize);
         }

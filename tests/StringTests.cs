@@ -36,8 +36,8 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         public void NarrowStringsCompareByBytes(string left, string right, int sign)
         {
             using NativeMemory memory = new NativeMemory();
-            std.FlagRecord* leftText = memory.Narrow(left);
-            std.FlagRecord* rightText = memory.Narrow(right);
+            std.NarrowString* leftText = memory.Narrow(left);
+            std.NarrowString* rightText = memory.Narrow(right);
             Assert.Equal(sign, Math.Sign(Module1.CompareStrings(leftText, rightText)));
             Assert.Equal(sign < 0, Module1.IsLessString(leftText, rightText));
         }

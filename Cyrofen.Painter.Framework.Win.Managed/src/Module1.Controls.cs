@@ -14,9 +14,9 @@ internal partial class Module1
     {
         return GetGcHandleTarget((ManagedObjectBase*)self) as Cyrofen.Painter.Framework.Win.Managed.Label;
     }
-    internal static unsafe std.FlagRecord* ReadNativePointer(std.NativeValue* v)
+    internal static unsafe std.NarrowString* ReadNativePointer(std.NativeValue* v)
     {
-        return *(std.FlagRecord**)v;
+        return *(std.NarrowString**)v;
     }
     internal static unsafe Cyrofen.Painter.Utility.Size* SetSize(Cyrofen.Painter.Utility.Size* self, int inWidth, int inHeight)
     {

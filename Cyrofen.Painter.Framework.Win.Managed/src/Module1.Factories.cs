@@ -6,7 +6,7 @@ internal partial class Module1 {
     win32ControlHostHandleId = CreateHandleId();
   }
 
-  internal static unsafe void AssignByte(std.bj* _Alval, sbyte* _Pdest, sbyte* _Src) {
+  internal static unsafe void AssignByte(std.CharAllocator* _Alval, sbyte* _Pdest, sbyte* _Src) {
     sbyte* _Ptr = _Pdest;
     void* _Ptr_container_ = _Pdest;
     try {
@@ -41,7 +41,7 @@ internal partial class Module1 {
 
   [System.Security.SecuritySafeCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe OpaqueBlock8A* AllocateGcHandle(OpaqueBlock8A* a) {
+  internal static unsafe GcHandleHolder* AllocateGcHandle(GcHandleHolder* a) {
     *(long*)a = ((System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null)).ToInt64();
 
     return a;
@@ -49,7 +49,7 @@ internal partial class Module1 {
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe void FreeGcHandle(OpaqueBlock8A* a) {
+  internal static unsafe void FreeGcHandle(GcHandleHolder* a) {
     System.Runtime.InteropServices.GCHandle h;
     h = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(long*)a);
     h.Free();
@@ -57,7 +57,7 @@ internal partial class Module1 {
   }
 
   [System.Security.SecuritySafeCritical]
-  unsafe internal static object GetGcHandleTarget(OpaqueBlock8A* a) {
+  unsafe internal static object GetGcHandleTarget(GcHandleHolder* a) {
     System.Runtime.InteropServices.GCHandle h;
     h = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(long*)a);
     return h.Target;
@@ -68,7 +68,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -79,13 +79,13 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ControlHost((Cyrofen.Painter.Framework.Object*)inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ControlHost((Cyrofen.Painter.Framework.Object*)inpBridge));
     return result;
   }
 
   [System.Security.SecurityCritical]
   [System.Diagnostics.DebuggerStepThrough]
-  internal static unsafe OpaqueBlock8A* SetGcHandleTarget(OpaqueBlock8A* a, object t) {
+  internal static unsafe GcHandleHolder* SetGcHandleTarget(GcHandleHolder* a, object t) {
     System.Runtime.InteropServices.GCHandle h;
     h = (System.Runtime.InteropServices.GCHandle)(System.IntPtr)(*(long*)a);
     h.Target = t;
@@ -106,7 +106,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -117,7 +117,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.WPFControlHost(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.WPFControlHost(inpBridge));
     return result;
   }
 
@@ -130,7 +130,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -141,7 +141,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Assembly.App());
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Assembly.App());
     return result;
   }
 
@@ -154,7 +154,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -165,7 +165,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.WPFSystemAccess());
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.WPFSystemAccess());
     return result;
   }
 
@@ -178,7 +178,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -189,7 +189,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ChannelView(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ChannelView(inpBridge));
     return result;
   }
 
@@ -202,7 +202,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -213,7 +213,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ImageListView(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ImageListView(inpBridge));
     return result;
   }
 
@@ -226,7 +226,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -237,7 +237,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.LayerView(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.LayerView(inpBridge));
     return result;
   }
 
@@ -250,7 +250,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -261,7 +261,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.LibraryCollectionView(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.LibraryCollectionView(inpBridge));
     return result;
   }
 
@@ -274,7 +274,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -285,7 +285,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.LibraryView(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.LibraryView(inpBridge));
     return result;
   }
 
@@ -298,7 +298,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -309,7 +309,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ActiveImage(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ActiveImage(inpBridge));
     return result;
   }
 
@@ -322,7 +322,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -333,7 +333,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.BrushDabPreview(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.BrushDabPreview(inpBridge));
     return result;
   }
 
@@ -353,7 +353,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -364,7 +364,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.CheckBox(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.CheckBox(inpBridge));
     return result;
   }
 
@@ -377,7 +377,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -388,7 +388,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorIndicator(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorIndicator(inpBridge));
     return result;
   }
 
@@ -405,7 +405,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -416,7 +416,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorMixer(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorMixer(inpBridge));
     return result;
   }
 
@@ -429,7 +429,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -440,7 +440,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorSwatchStrip(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorSwatchStrip(inpBridge));
     return result;
   }
 
@@ -453,7 +453,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -464,7 +464,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorWheel(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ColorWheel(inpBridge));
     return result;
   }
 
@@ -472,7 +472,7 @@ internal partial class Module1 {
     comboBoxHandleId = CreateHandleId();
   }
 
-  internal static unsafe void ClearStdBuffer(std.hp* a) {
+  internal static unsafe void ClearStdBuffer(std.UintVector* a) {
     TidyUintVector(a);
   }
 
@@ -481,7 +481,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -492,11 +492,11 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ComboBox(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ComboBox(inpBridge));
     return result;
   }
 
-  internal static unsafe void AssignUint(std.ho* _Alval, uint* _Pdest, uint* _Src) {
+  internal static unsafe void AssignUint(std.UintAllocator* _Alval, uint* _Pdest, uint* _Src) {
     uint* _Ptr = _Pdest;
     void* _Ptr_container_ = _Pdest;
     try {
@@ -529,7 +529,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -540,7 +540,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Container(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Container(inpBridge));
     return result;
   }
 
@@ -553,7 +553,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -564,7 +564,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.CustomPaletteButton(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.CustomPaletteButton(inpBridge));
     return result;
   }
 
@@ -573,29 +573,29 @@ internal partial class Module1 {
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-  internal static unsafe bool IsSameIterator(std.at* a, std.at* _Right) {
+  internal static unsafe bool IsSameIterator(std.ListIterator* a, std.ListIterator* _Right) {
     return *(long*)a == *(long*)_Right;
   }
 
-  internal static unsafe std.bq._Node* GetIteratorNode(std.br* a) {
-    return *(std.bq._Node**)a;
+  internal static unsafe std.ListNode._Node* GetIteratorNode(std.ListConstIterator* a) {
+    return *(std.ListNode._Node**)a;
   }
 
-  internal static unsafe void DestroyListNode(std.bl* a) {
-    DestroyList((std.bm*)a);
+  internal static unsafe void DestroyListNode(std.ListObject* a) {
+    DestroyList((std.ListValue*)a);
   }
 
-  internal static unsafe void DeallocateNode(std.bw* a, std.bq._Node* _Ptr, ulong count) {
+  internal static unsafe void DeallocateNode(std.ListNodeAllocator* a, std.ListNode._Node* _Ptr, ulong count) {
     delete((void*)_Ptr);
   }
 
-  internal static unsafe std.at* IncrementIterator(std.at* a) {
-    IncrementListIterator((std.br*)a);
+  internal static unsafe std.ListIterator* IncrementIterator(std.ListIterator* a) {
+    IncrementListIterator((std.ListConstIterator*)a);
     return a;
   }
 
-  internal static unsafe std.bq._Node** GetNodeLinkAddress(std.bq._Node* _Pnode) {
-    return (std.bq._Node**)_Pnode;
+  internal static unsafe std.ListNode._Node** GetNodeLinkAddress(std.ListNode._Node* _Pnode) {
+    return (std.ListNode._Node**)_Pnode;
   }
 
   internal static unsafe Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* CreateDividerContainer(Cyrofen.Painter.Framework.Win.Unmanaged.Divider* inpBridge) {
@@ -603,7 +603,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -614,7 +614,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Divider(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Divider(inpBridge));
     return result;
   }
 
@@ -635,7 +635,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -646,7 +646,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Flyout(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Flyout(inpBridge));
     return result;
   }
 
@@ -659,7 +659,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -670,7 +670,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.DropDownSlider(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.DropDownSlider(inpBridge));
     return result;
   }
 
@@ -683,7 +683,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -694,7 +694,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.GroupBox(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.GroupBox(inpBridge));
     return result;
   }
 
@@ -707,7 +707,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -718,7 +718,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ImageButton(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ImageButton(inpBridge));
     return result;
   }
 
@@ -737,7 +737,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -748,7 +748,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Label(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Label(inpBridge));
     return result;
   }
 
@@ -769,7 +769,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -780,7 +780,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.ListBox(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.ListBox(inpBridge));
     return result;
   }
 
@@ -793,7 +793,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -804,7 +804,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.MaskedEdit(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.MaskedEdit(inpBridge));
     return result;
   }
 
@@ -821,7 +821,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -832,7 +832,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Panel(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Panel(inpBridge));
     return result;
   }
 
@@ -845,7 +845,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -856,7 +856,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.RadioButton(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.RadioButton(inpBridge));
     return result;
   }
 
@@ -873,7 +873,7 @@ internal partial class Module1 {
     Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* result = null;
     try {
       if (container != null) {
-        AllocateGcHandle((OpaqueBlock8A*)container);
+        AllocateGcHandle((GcHandleHolder*)container);
         result = container;
       }
     }
@@ -884,7 +884,7 @@ internal partial class Module1 {
       throw;
     }
 
-    SetGcHandleTarget((OpaqueBlock8A*)result, new Cyrofen.Painter.Framework.Win.Managed.Selector(inpBridge));
+    SetGcHandleTarget((GcHandleHolder*)result, new Cyrofen.Painter.Framework.Win.Managed.Selector(inpBridge));
     return result;
   }
 

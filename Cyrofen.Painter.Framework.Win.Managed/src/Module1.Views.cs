@@ -375,7 +375,7 @@ internal partial class Module1
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.LibraryCollectionView).create();
     }
 
-    internal static unsafe bool IsEmptyFlag(std.FlagRecord* record)
+    internal static unsafe bool IsEmptyFlag(std.NarrowString* record)
     {
         return *(int*)((byte*)record + 16) == 0;
     }

@@ -179,7 +179,7 @@ internal partial class Module1
 		progressDialogState = CreateModuleStateToken();
 	}
 
-	internal static unsafe StringHeadHandle* ConstructStringFromKey(StringTreeBase* tree, StringHeadHandle* result, FlagRecord* _Keyval)
+	internal static unsafe StringHeadHandle* ConstructStringFromKey(StringTreeBase* tree, StringHeadHandle* result, NarrowString* _Keyval)
 	{
 		*(void**)result = FindLowerBound(tree, _Keyval);
 		return result;
@@ -232,7 +232,7 @@ internal partial class Module1
 		return 0;
 	}
 
-	internal static unsafe int CompareStrings(FlagRecord* left, FlagRecord* _Right)
+	internal static unsafe int CompareStrings(NarrowString* left, NarrowString* _Right)
 	{
 		uint length = (uint)*(int*)((byte*)_Right + 16);
 		sbyte* data;
@@ -248,7 +248,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsLessString(FlagRecord* _Left, FlagRecord* _Right)
+	internal static unsafe bool IsLessString(NarrowString* _Left, NarrowString* _Right)
 	{
 		uint length = (uint)*(int*)((byte*)_Right + 16);
 		sbyte* data;
@@ -264,7 +264,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsLessStringWithAllocator(AllocatorTag* tag, FlagRecord* _Left, FlagRecord* _Right)
+	internal static unsafe bool IsLessStringWithAllocator(AllocatorTag* tag, NarrowString* _Left, NarrowString* _Right)
 	{
 		uint length = (uint)*(int*)((byte*)_Right + 16);
 		sbyte* data;
@@ -279,14 +279,14 @@ internal partial class Module1
 		return CompareStringRange(_Left, 0u, (uint)*(int*)((byte*)_Left + 16), data, length) < 0;
 	}
 
-	internal static unsafe FlagRecord* GetStringFromValue(StringNodeValue* _Val)
+	internal static unsafe NarrowString* GetStringFromValue(StringNodeValue* _Val)
 	{
-		return (FlagRecord*)_Val;
+		return (NarrowString*)_Val;
 	}
 
-	internal static unsafe FlagRecord* GetStringFromNode(StringTreeNode._Node* _Pnode)
+	internal static unsafe NarrowString* GetStringFromNode(StringTreeNode._Node* _Pnode)
 	{
-		return (FlagRecord*)((byte*)_Pnode + 12);
+		return (NarrowString*)((byte*)_Pnode + 12);
 	}
 
 	internal static unsafe bool* ForwardBoolPointer(bool* _Arg)
@@ -319,19 +319,19 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe FlagRecord* ForwardCrArg(FlagRecord* _Arg)
+	internal static unsafe NarrowString* ForwardCrArg(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe FlagRecord* ForwardCrValue(FlagRecord* _Arg)
+	internal static unsafe NarrowString* ForwardCrValue(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
 	internal static unsafe StringNodeValue* AssignGsFromRight(StringNodeValue* value, StringNodeValue* _Right)
 	{
-		ConstructStringPair((StringValueTraits*)value, (FlagRecord*)_Right, (FlagRecord*)((byte*)_Right + 28));
+		ConstructStringPair((StringValueTraits*)value, (NarrowString*)_Right, (NarrowString*)((byte*)_Right + 28));
 		return value;
 	}
 
@@ -342,7 +342,7 @@ internal partial class Module1
 		{
 			if (_Ptr != null)
 			{
-				ConstructStringPair((StringValueTraits*)_Ptr, (FlagRecord*)_Val, (FlagRecord*)((byte*)_Val + 28));
+				ConstructStringPair((StringValueTraits*)_Ptr, (NarrowString*)_Val, (NarrowString*)((byte*)_Val + 28));
 			}
 			constructed = true;
 		}
@@ -362,7 +362,7 @@ internal partial class Module1
 		{
 			if (_Pdest != null)
 			{
-				ConstructStringPair((StringValueTraits*)_Pdest, (FlagRecord*)_Src, (FlagRecord*)((byte*)_Src + 28));
+				ConstructStringPair((StringValueTraits*)_Pdest, (NarrowString*)_Src, (NarrowString*)((byte*)_Src + 28));
 			}
 			constructed = true;
 		}
@@ -391,7 +391,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe FlagRecord* InitializeStringFrom(FlagRecord* target, FlagRecord* _Right)
+	internal static unsafe NarrowString* InitializeStringFrom(NarrowString* target, NarrowString* _Right)
 	{
 		*(int*)((byte*)target + 20) = 15;
 		*(int*)((byte*)target + 16) = 0;
@@ -400,12 +400,12 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe FlagRecord* ForwardCrPointer(FlagRecord* _Arg)
+	internal static unsafe NarrowString* ForwardCrPointer(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe StringNodeValue* AssignGsWithRange(StringNodeValue* value, FlagRecord* _Val1, FlagRecord* _Val2)
+	internal static unsafe StringNodeValue* AssignGsWithRange(StringNodeValue* value, NarrowString* _Val1, NarrowString* _Val2)
 	{
 		ConstructStringPairFrom((StringValueTraits*)value, _Val1, _Val2);
 		return value;
@@ -433,22 +433,22 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe Allocator* ForwardGoPointer(FlagRecord* record, Allocator* allocator)
+	internal static unsafe Allocator* ForwardGoPointer(NarrowString* record, Allocator* allocator)
 	{
 		return allocator;
 	}
 
-	internal static unsafe FlagRecord* CopyStringFull(FlagRecord* target, FlagRecord* _Right)
+	internal static unsafe NarrowString* CopyStringFull(NarrowString* target, NarrowString* _Right)
 	{
 		return AssignSubstring(target, _Right, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe FlagRecord* CopyStringWhole(FlagRecord* target, FlagRecord* _Right)
+	internal static unsafe NarrowString* CopyStringWhole(NarrowString* target, NarrowString* _Right)
 	{
 		return AssignSubstring(target, _Right, 0u, uint.MaxValue);
 	}
 
-	internal static unsafe FlagRecord* MoveStringFrom(FlagRecord* target, FlagRecord* _Right)
+	internal static unsafe NarrowString* MoveStringFrom(NarrowString* target, NarrowString* _Right)
 	{
 		if (target != _Right)
 		{
@@ -477,7 +477,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe FlagRecord* ForwardCrHandle(FlagRecord* _Arg)
+	internal static unsafe NarrowString* ForwardCrHandle(NarrowString* _Arg)
 	{
 		return _Arg;
 	}

@@ -486,7 +486,7 @@ internal unsafe partial class Module1 {
         WpfControlHostId = CreateStaticId();
     }
 
-    internal static std.FlagRecord* InitStringBuffer(std.FlagRecord* record) {
+    internal static std.NarrowString* InitStringBuffer(std.NarrowString* record) {
         *(int*)((byte*)record + 20) = 15;
         *(int*)((byte*)record + 16) = 0;
         *(sbyte*)record = 0;
