@@ -185,13 +185,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe StringLinkHandle* ResetHl(StringLinkHandle* handle)
+	internal static unsafe StringLinkHandle* ResetStringLinkHandle(StringLinkHandle* handle)
 	{
 		*(int*)handle = 0;
 		return handle;
 	}
 
-	internal static unsafe StringHandle* ResetBn(StringHandle* handle)
+	internal static unsafe StringHandle* ResetStringHandle(StringHandle* handle)
 	{
 		*(int*)handle = 0;
 		return handle;
@@ -202,13 +202,13 @@ internal partial class Module1
 		return (uint)*(int*)((byte*)tree + 8);
 	}
 
-	internal static unsafe StringHandle* ResetBnAndBase(StringHandle* handle)
+	internal static unsafe StringHandle* ResetStringHandleAndBase(StringHandle* handle)
 	{
 		ClearLinkHandle((StringLinkHandle*)handle);
 		return handle;
 	}
 
-	internal static unsafe StringHeadHandle* ResetHeAndBase(StringHeadHandle* handle)
+	internal static unsafe StringHeadHandle* ResetStringHeadHandleAndBase(StringHeadHandle* handle)
 	{
 		ClearLinkHandle((StringLinkHandle*)handle);
 		return handle;
@@ -294,7 +294,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe StringHeadHandle* ForwardHePointer(StringHeadHandle* _Arg)
+	internal static unsafe StringHeadHandle* ForwardStringHeadHandlePointer(StringHeadHandle* _Arg)
 	{
 		return _Arg;
 	}
@@ -314,28 +314,28 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe StringHeadHandle* ForwardHeArg(StringHeadHandle* _Arg)
+	internal static unsafe StringHeadHandle* ForwardStringHeadHandleArg(StringHeadHandle* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NarrowString* ForwardCrArg(NarrowString* _Arg)
+	internal static unsafe NarrowString* ForwardNarrowStringArg(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NarrowString* ForwardCrValue(NarrowString* _Arg)
+	internal static unsafe NarrowString* ForwardNarrowStringValue(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe StringNodeValue* AssignGsFromRight(StringNodeValue* value, StringNodeValue* _Right)
+	internal static unsafe StringNodeValue* AssignStringPairFromRight(StringNodeValue* value, StringNodeValue* _Right)
 	{
 		ConstructStringPair((StringValueTraits*)value, (NarrowString*)_Right, (NarrowString*)((byte*)_Right + 28));
 		return value;
 	}
 
-	internal static unsafe void ConstructGsAt(StringAllocTraits* traits, StringNodeValue* _Ptr, StringNodeValue* _Val)
+	internal static unsafe void ConstructStringPairAt(StringAllocTraits* traits, StringNodeValue* _Ptr, StringNodeValue* _Val)
 	{
 		bool constructed = false;
 		try
@@ -355,7 +355,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe void ConstructGsAssign(StringAllocTraits* _Alval, StringNodeValue* _Pdest, StringNodeValue* _Src)
+	internal static unsafe void ConstructStringPairAssign(StringAllocTraits* _Alval, StringNodeValue* _Pdest, StringNodeValue* _Src)
 	{
 		bool constructed = false;
 		try
@@ -375,18 +375,18 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe StringNodeValue* ForwardGsArg(StringNodeValue* _Arg)
+	internal static unsafe StringNodeValue* ForwardStringPairArg(StringNodeValue* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe StringHeadHandle* InsertHeAt(StringTreeBase* tree, StringHeadHandle* result, StringHandle _Where, StringNodeValue* _Val)
+	internal static unsafe StringHeadHandle* InsertStringPairAt(StringTreeBase* tree, StringHeadHandle* result, StringHandle _Where, StringNodeValue* _Val)
 	{
 		InsertNodeAt(tree, result, _Where, BuildNode((StringNodeList*)tree, _Val));
 		return result;
 	}
 
-	internal static unsafe Allocator* ForwardGoArg(Allocator* _Arg)
+	internal static unsafe Allocator* ForwardAllocatorArg(Allocator* _Arg)
 	{
 		return _Arg;
 	}
@@ -400,40 +400,40 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe NarrowString* ForwardCrPointer(NarrowString* _Arg)
+	internal static unsafe NarrowString* ForwardNarrowStringPointer(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe StringNodeValue* AssignGsWithRange(StringNodeValue* value, NarrowString* _Val1, NarrowString* _Val2)
+	internal static unsafe StringNodeValue* AssignStringPairWithRange(StringNodeValue* value, NarrowString* _Val1, NarrowString* _Val2)
 	{
 		ConstructStringPairFrom((StringValueTraits*)value, _Val1, _Val2);
 		return value;
 	}
 
-	internal static unsafe StringNodeValue* GetBnBuffer(StringHandle* handle)
+	internal static unsafe StringNodeValue* GetStringHandleBuffer(StringHandle* handle)
 	{
 		return (StringNodeValue*)(*(byte**)handle + 12);
 	}
 
-	internal static unsafe StringNodeValue* GetHeBuffer(StringHeadHandle* handle)
+	internal static unsafe StringNodeValue* GetStringHeadHandleBuffer(StringHeadHandle* handle)
 	{
 		return (StringNodeValue*)(*(byte**)handle + 12);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysEqualGo(Allocator* left, Allocator* right)
+	internal static unsafe bool AlwaysEqualAllocator(Allocator* left, Allocator* right)
 	{
 		return true;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AlwaysNotEqualGo(Allocator* _Left, Allocator* _Right)
+	internal static unsafe bool AlwaysNotEqualAllocator(Allocator* _Left, Allocator* _Right)
 	{
 		return false;
 	}
 
-	internal static unsafe Allocator* ForwardGoPointer(NarrowString* record, Allocator* allocator)
+	internal static unsafe Allocator* ForwardAllocatorPointer(NarrowString* record, Allocator* allocator)
 	{
 		return allocator;
 	}
@@ -477,7 +477,7 @@ internal partial class Module1
 		return target;
 	}
 
-	internal static unsafe NarrowString* ForwardCrHandle(NarrowString* _Arg)
+	internal static unsafe NarrowString* ForwardNarrowStringHandle(NarrowString* _Arg)
 	{
 		return _Arg;
 	}
@@ -528,7 +528,7 @@ internal partial class Module1
 		return *(Framework.MenuItem**)reference;
 	}
 
-	internal static unsafe Framework.MenuItem* GetMenuItemFromTp(MenuItemPtrBase* pointer)
+	internal static unsafe Framework.MenuItem* GetMenuItemFromPtrBase(MenuItemPtrBase* pointer)
 	{
 		return *(Framework.MenuItem**)pointer;
 	}
@@ -615,12 +615,12 @@ internal partial class Module1
 		return storage;
 	}
 
-	internal static unsafe MenuItemOwnedPtr* ForwardAjaArg(MenuItemOwnedPtr* _Arg)
+	internal static unsafe MenuItemOwnedPtr* ForwardMenuItemOwnedPtrArg(MenuItemOwnedPtr* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe MenuItemPtrBase* MoveAjbToTp(MenuItemPtrBase* target, MenuItemPtrStorage* _Right)
+	internal static unsafe MenuItemPtrBase* MoveMenuItemPtrStorageToBase(MenuItemPtrBase* target, MenuItemPtrStorage* _Right)
 	{
 		*(int*)target = *(int*)_Right;
 		*(int*)((byte*)target + 4) = *(int*)((byte*)_Right + 4);
