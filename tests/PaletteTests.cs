@@ -22,12 +22,12 @@ namespace Cyrofen.Painter.Framework.Win.Tests
         private static int StyleFlags(Framework.Palette* palette)
         {
             Framework.Palette.WindowStyle* style = Module1.GetPaletteWindowStyle(palette);
-            return (Module1.HasWindowStyleBit256(style) ? 0x100 : 0)
-                | (Module1.HasWindowStyleBit512(style) ? 0x200 : 0)
+            return (Module1.HasClosableStyle(style) ? 0x100 : 0)
+                | (Module1.HasResizableStyle(style) ? 0x200 : 0)
                 | (Module1.HasCollapsibleStyle(style) ? 0x800 : 0)
-                | (Module1.HasWindowStyleBit4096(style) ? 0x1000 : 0)
-                | (Module1.HasWindowStyleBit32768(style) ? 0x8000 : 0)
-                | (Module1.HasWindowStyleBit65536(style) ? 0x10000 : 0);
+                | (Module1.HasMoveableStyle(style) ? 0x1000 : 0)
+                | (Module1.HasWindowChromeStyle(style) ? 0x8000 : 0)
+                | (Module1.HasHorizontalStyle(style) ? 0x10000 : 0);
         }
     }
 }

@@ -727,42 +727,42 @@ internal partial class Module1
 		return flag;
 	}
 
-	internal static unsafe IAttributeType* GetAttributeTypeA(AttributeBool* self)
+	internal static unsafe IAttributeType* GetBoolAttributeType(AttributeBool* self)
 	{
 		return (IAttributeType*)((byte*)self + 52);
 	}
 
-	internal static unsafe AttributeBoolMDIMPL* GetAttributeOwnerA(AttributeBool* self)
+	internal static unsafe AttributeBoolMDIMPL* GetBoolAttributeOwner(AttributeBool* self)
 	{
 		return *(AttributeBoolMDIMPL**)((byte*)self + 44);
 	}
 
-	internal static unsafe IAttributeType* GetAttributeTypeB(AttributeFloat* self)
+	internal static unsafe IAttributeType* GetFloatAttributeType(AttributeFloat* self)
 	{
 		return (IAttributeType*)((byte*)self + 52);
 	}
 
-	internal static unsafe AttributeFloatMDIMPL* GetAttributeOwnerB(AttributeFloat* self)
+	internal static unsafe AttributeFloatMDIMPL* GetFloatAttributeOwner(AttributeFloat* self)
 	{
 		return *(AttributeFloatMDIMPL**)((byte*)self + 44);
 	}
 
-	internal static unsafe IAttributeType* GetAttributeTypeC(AttributeInt32* self)
+	internal static unsafe IAttributeType* GetInt32AttributeType(AttributeInt32* self)
 	{
 		return (IAttributeType*)((byte*)self + 52);
 	}
 
-	internal static unsafe AttributeInt32MDIMPL* GetAttributeOwnerC(AttributeInt32* self)
+	internal static unsafe AttributeInt32MDIMPL* GetInt32AttributeOwner(AttributeInt32* self)
 	{
 		return *(AttributeInt32MDIMPL**)((byte*)self + 44);
 	}
 
-	internal static unsafe IAttributeType* GetAttributeTypeD(AttributeString* self)
+	internal static unsafe IAttributeType* GetStringAttributeType(AttributeString* self)
 	{
 		return (IAttributeType*)((byte*)self + 52);
 	}
 
-	internal static unsafe AttributeStringMDIMPL* GetAttributeOwnerD(AttributeString* self)
+	internal static unsafe AttributeStringMDIMPL* GetStringAttributeOwner(AttributeString* self)
 	{
 		return *(AttributeStringMDIMPL**)((byte*)self + 44);
 	}

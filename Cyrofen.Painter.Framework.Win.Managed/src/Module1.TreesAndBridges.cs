@@ -110,15 +110,15 @@ internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool IsColorSet(@Cyrofen.Painter.Utility.Color* a) => ((*((byte*)a)==0) ? (byte)0 : (byte)1) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowStyleBit256(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&256)==256) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasClosableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&256)==256) ? (byte)1 : (byte)0) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowStyleBit512(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&512)==512) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasResizableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&512)==512) ? (byte)1 : (byte)0) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowStyleBit4096(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&4096)==4096) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasMoveableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&4096)==4096) ? (byte)1 : (byte)0) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowStyleBit32768(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&32768)==32768) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasWindowChromeStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&32768)==32768) ? (byte)1 : (byte)0) != 0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowStyleBit65536(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&65536)==65536) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasHorizontalStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&65536)==65536) ? (byte)1 : (byte)0) != 0;
 	internal static unsafe @Cyrofen.Painter.Framework.Palette.WindowStyle* GetPaletteWindowStyle(@Cyrofen.Painter.Framework.Palette* a) => (@Cyrofen.Painter.Framework.Palette.WindowStyle*)((byte*)a+3212);
 	internal static unsafe uint FindStringOffsetWithLength(@std.StringBuffer* a, @std.StringBuffer* _Right, uint _Off) {char* nonnull_str = (*(uint*)((byte*)_Right+20) >= 8U) ? *(char**)_Right : (char*)_Right;return FindWideString(a, nonnull_str, _Off, *(uint*)((byte*)_Right+16));}
 	internal static unsafe void DeallocatePreferenceCodec(@ZalviTix.Detail.PreferenceCodec* a, @std.NativeValue* v) {}

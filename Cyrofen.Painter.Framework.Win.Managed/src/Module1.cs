@@ -11,7 +11,7 @@ using DataBinding = Cyrofen.Painter.DataBinding;
 
 internal unsafe partial class Module1 {
 
-    internal static Utility.NativeLong* GetOffset104Ptr(Framework.Object* obj) {
+    internal static Utility.NativeLong* GetHeightPtr(Framework.Object* obj) {
         return (Utility.NativeLong*)((byte*)obj + 104);
     }
 
@@ -513,11 +513,11 @@ internal unsafe partial class Module1 {
         return ((*(int*)alignment >> 4) & 1) != 0;
     }
 
-    internal static Utility.NativeLong* GetOffset56Ptr(Framework.Object* obj) {
+    internal static Utility.NativeLong* GetXPtr(Framework.Object* obj) {
         return (Utility.NativeLong*)((byte*)obj + 56);
     }
 
-    internal static Utility.NativeLong* GetOffset72Ptr(Framework.Object* obj) {
+    internal static Utility.NativeLong* GetYPtr(Framework.Object* obj) {
         return (Utility.NativeLong*)((byte*)obj + 72);
     }
 
