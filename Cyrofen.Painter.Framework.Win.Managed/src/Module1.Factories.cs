@@ -26,7 +26,6 @@ internal partial class Module1 {
   }
 
   internal static unsafe void ReleaseObject(Cyrofen.Painter.Framework.Object* a) {
-    return;
   }
 
   [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]

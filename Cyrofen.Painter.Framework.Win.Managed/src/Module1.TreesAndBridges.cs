@@ -3,14 +3,14 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1 {
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreTreeIteratorsEqual(@std.TreeIterator* a, @std.TreeIterator* _Right) => ((a->@__pnode == _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreTreeIteratorsEqual(@std.TreeIterator* a, @std.TreeIterator* _Right) => a->@__pnode == _Right->@__pnode;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreTreeIteratorsNotEqual(@std.TreeIterator* a, @std.TreeIterator* _Right) => ((a->@__pnode != _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreTreeIteratorsNotEqual(@std.TreeIterator* a, @std.TreeIterator* _Right) => a->@__pnode != _Right->@__pnode;
 	internal static unsafe @std.NodeTreeIterator* MakeTreeIteratorFromNode(@std.NodeTreeIterator* a, @std.ListNodeTree._Node* _Pnode, @std.MapAllocator* _Plist) {a->@__pnode = _Pnode;return a;}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreConstTreeIteratorsEqual(@std.TreeConstIterator* a, @std.TreeConstIterator* _Right) => ((a->@__pnode == _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreConstTreeIteratorsEqual(@std.TreeConstIterator* a, @std.TreeConstIterator* _Right) => a->@__pnode == _Right->@__pnode;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreConstTreeIteratorsNotEqual(@std.TreeConstIterator* a, @std.TreeConstIterator* _Right) => ((a->@__pnode != _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreConstTreeIteratorsNotEqual(@std.TreeConstIterator* a, @std.TreeConstIterator* _Right) => a->@__pnode != _Right->@__pnode;
 	internal static unsafe @std.NodeTree._Node** GetTreeHeadLinkSlot(@std.TreeHandle* a) => &a->@__myhead->@__right;
 	internal static unsafe @std.NodeTree._Node** GetTreeRootLinkSlot(@std.TreeHandle* a) => &a->@__myhead->@__left;
 	internal static unsafe @std.TreeNodeValue* GetTreeNodeValue(@std.NodeTree._Node* _Pnode) => &_Pnode->@__myval;
@@ -70,9 +70,9 @@ internal partial class Module1 {
 	internal static unsafe void DeleteStringNodeList(@std.StringNodeList* a) {delete(*(void**)((byte*)a+4));}
 	internal static unsafe void DestroyStringTreeSubtree(@std.StringTreeBase* a, @std.StringTreeNode._Node* _Rootnode) {@std.StringTreeNode._Node* _Pnode=_Rootnode;if(_Rootnode->@__isnil==0){do{DestroyStringTreeSubtree(a, _Pnode->@__right);_Pnode=_Pnode->@__left;@std.StringNodeValue* t=&_Rootnode->@__myval;DestroyStringPair((@std.StringValueTraits*)t);delete((void*)_Rootnode);_Rootnode=_Pnode;}while((sbyte)_Pnode->@__isnil==0);}}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreStringHandlesEqual(@std.StringHandle* a, @std.StringHandle* _Right) => ((a->@__pnode == _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreStringHandlesEqual(@std.StringHandle* a, @std.StringHandle* _Right) => a->@__pnode == _Right->@__pnode;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool AreStringHandlesNotEqual(@std.StringHandle* a, @std.StringHandle* _Right) => ((a->@__pnode != _Right->@__pnode) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool AreStringHandlesNotEqual(@std.StringHandle* a, @std.StringHandle* _Right) => a->@__pnode != _Right->@__pnode;
 	internal static unsafe @std.StringTreeNode._Node* GetStringLinkHandleNode(@std.StringLinkHandle* a) => a->@__pnode;
 	internal static unsafe @std.StringTreeNode._Node** GetStringTreeHeadSlot(@std.StringTreeBase* a) => &a->@__myhead->@__right;
 	internal static unsafe sbyte* ReturnSbytePointer(sbyte* _Arg) => _Arg;
@@ -108,17 +108,17 @@ internal partial class Module1 {
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.Divider GetManagedDividerAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.Divider;
 	internal static void InitDockPaletteField() {dockPaletteField = CreateStaticId();}
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsColorSet(@Cyrofen.Painter.Utility.Color* a) => ((*((byte*)a)==0) ? (byte)0 : (byte)1) != 0;
+	internal static unsafe bool IsColorSet(@Cyrofen.Painter.Utility.Color* a) => *((byte*)a)!=0;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasClosableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&256)==256) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasClosableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((*(int*)a)&256)==256;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasResizableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&512)==512) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasResizableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((*(int*)a)&512)==512;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasMoveableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&4096)==4096) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasMoveableStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((*(int*)a)&4096)==4096;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasWindowChromeStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&32768)==32768) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasWindowChromeStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((*(int*)a)&32768)==32768;
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool HasHorizontalStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((((*(int*)a)&65536)==65536) ? (byte)1 : (byte)0) != 0;
+	internal static unsafe bool HasHorizontalStyle(@Cyrofen.Painter.Framework.Palette.WindowStyle* a) => ((*(int*)a)&65536)==65536;
 	internal static unsafe @Cyrofen.Painter.Framework.Palette.WindowStyle* GetPaletteWindowStyle(@Cyrofen.Painter.Framework.Palette* a) => (@Cyrofen.Painter.Framework.Palette.WindowStyle*)((byte*)a+3212);
 	internal static unsafe uint FindStringOffsetWithLength(@std.StringBuffer* a, @std.StringBuffer* _Right, uint _Off) {char* nonnull_str = (*(uint*)((byte*)_Right+20) >= 8U) ? *(char**)_Right : (char*)_Right;return FindWideString(a, nonnull_str, _Off, *(uint*)((byte*)_Right+16));}
 	internal static unsafe void DeallocatePreferenceCodec(@ZalviTix.Detail.PreferenceCodec* a, @std.NativeValue* v) {}

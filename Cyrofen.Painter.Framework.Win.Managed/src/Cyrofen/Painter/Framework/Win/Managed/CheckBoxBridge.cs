@@ -118,7 +118,6 @@ public partial class CheckBoxBridge : IFrameworkObjectBridge, INotifyPropertyCha
 	public unsafe CheckBoxBridge(Cyrofen.Painter.Framework.Win.Unmanaged.CheckBox* pUnmanagedFrameworkObject)
 	{
 		mpUnmanagedObject = pUnmanagedFrameworkObject;
-		mrefManagedObject = null;
 		mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.CheckBox(this);
 	}
 

@@ -17,7 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe ColorWheelHost(global::Cyrofen.Painter.Framework.Win.Unmanaged.ColorWheel* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.ColorWheel(this);
         }
         private unsafe void Cleanup()

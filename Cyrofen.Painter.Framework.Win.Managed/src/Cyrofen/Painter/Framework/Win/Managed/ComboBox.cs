@@ -17,7 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe ComboBoxHost(global::Cyrofen.Painter.Framework.Win.Unmanaged.ComboBox* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.ComboBox(this);
         }
         private unsafe void Cleanup()

@@ -17,7 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe ContainerHost(global::Cyrofen.Painter.Framework.Win.Unmanaged.Container* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new global::Cyrofen.Painter.Framework.Win.Assembly.Container(this);
         }
         private unsafe void Cleanup()

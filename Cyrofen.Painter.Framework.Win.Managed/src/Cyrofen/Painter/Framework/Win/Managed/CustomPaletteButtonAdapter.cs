@@ -16,7 +16,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
         public unsafe CustomPaletteButtonAdapter(Cyrofen.Painter.Framework.Win.Unmanaged.CustomPaletteButton* pUnmanagedFrameworkObject)
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.CustomControls.CustomPaletteButton(this);
 		}
 		public virtual IChildControlHost ChildControlHost

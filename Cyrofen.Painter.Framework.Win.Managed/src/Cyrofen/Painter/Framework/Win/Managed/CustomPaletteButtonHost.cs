@@ -17,7 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe CustomPaletteButtonHost(global::Cyrofen.Painter.Framework.Win.Unmanaged.CustomPaletteButton* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.CustomControls.CustomPaletteButton(this);
         }
         public virtual event PropertyChangedEventHandler PropertyChanged

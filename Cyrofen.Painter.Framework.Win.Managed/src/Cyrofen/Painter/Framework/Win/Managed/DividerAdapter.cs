@@ -16,7 +16,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed {
         public unsafe DividerAdapter(Cyrofen.Painter.Framework.Win.Unmanaged.Divider* pUnmanagedFrameworkObject)
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.Divider(this);
 		}
 		public virtual IChildControlHost ChildControlHost

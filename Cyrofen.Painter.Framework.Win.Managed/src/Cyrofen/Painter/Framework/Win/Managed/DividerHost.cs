@@ -17,7 +17,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe DividerHost(global::Cyrofen.Painter.Framework.Win.Unmanaged.Divider* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.Divider(this);
         }
         private unsafe void Cleanup()

@@ -23,7 +23,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			{
 				events( sender, e );
 			}
-			return;
 		}
 		#endregion
 
@@ -32,7 +31,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe DropDownSliderBridgeBase( Cyrofen.Painter.Framework.Win.Unmanaged.DropDownSlider* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.DropDownSlider( this );
 		}
 		#endregion

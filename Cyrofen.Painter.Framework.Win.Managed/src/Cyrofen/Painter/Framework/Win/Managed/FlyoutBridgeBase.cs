@@ -28,7 +28,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			{
 				events( sender, e );
 			}
-			return;
 		}
 		#endregion
 
@@ -37,7 +36,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe FlyoutBridgeBase( Cyrofen.Painter.Framework.Win.Unmanaged.Flyout* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.Flyout( this );
 		}
 		#endregion

@@ -30,7 +30,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			{
 				events( sender, e );
 			}
-			return;
 		}
 		#endregion
 		#endregion

@@ -91,7 +91,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
         public unsafe ManagedFrameworkObject(Cyrofen.Painter.Framework.Win.Unmanaged.ImageButton* pUnmanagedFrameworkObject)
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.ImageButton((Cyrofen.Painter.Framework.Win.Assembly.IFrameworkObjectBridge)this);
         }
 

@@ -19,7 +19,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe LabelBase( Cyrofen.Painter.Framework.Win.Unmanaged.Label* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.Label( this );
 		}
 

@@ -22,7 +22,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 			{
 				events( sender, e );
 			}
-			return;
 		}
 	}
 }

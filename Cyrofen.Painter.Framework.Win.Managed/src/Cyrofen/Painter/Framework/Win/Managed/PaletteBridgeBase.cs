@@ -27,7 +27,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe PaletteBridgeBase( Cyrofen.Painter.Framework.Win.Unmanaged.Palette* pUnmanagedFrameworkObject )
         {
             mpUnmanagedObject = pUnmanagedFrameworkObject;
-            mrefManagedObject = null;
             mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.DockPalette( this );
         }
 		#endregion

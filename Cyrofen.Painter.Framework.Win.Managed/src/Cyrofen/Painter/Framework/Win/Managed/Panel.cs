@@ -5,9 +5,6 @@ using System.Windows;
 
 using Cyrofen.Painter.Framework.Win.Assembly;
 
-using Float4 = System.Windows.Vector;
-using GenericFloatRef = System.Object;
-
 namespace Cyrofen.Painter.Framework.Win.Managed
 {
     public class Panel : PanelControlBase, IChildControlHost, IPanelBridge

@@ -19,7 +19,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe PanelControlBase( Cyrofen.Painter.Framework.Win.Unmanaged.Panel* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.Panel( this );
 		}
 

@@ -19,7 +19,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe RadioButtonBase( Cyrofen.Painter.Framework.Win.Unmanaged.RadioButton* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.RadioButton( this );
 		}
 

@@ -7,9 +7,6 @@ using System.Runtime.ExceptionServices;
 using Cyrofen.Painter.Framework;
 using Cyrofen.Painter.Framework.Win.Assembly;
 
-using Float4 = System.Windows.Vector;
-using GenericFloatRef = System.Object;
-
 namespace Cyrofen.Painter.Framework.Win.Managed
 {
     public class Selector : SelectorControlBase, ISelectorBridge

@@ -19,7 +19,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe SimpleButtonBase( Cyrofen.Painter.Framework.Win.Unmanaged.SimpleButton* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.SimpleButton( this );
 		}
 

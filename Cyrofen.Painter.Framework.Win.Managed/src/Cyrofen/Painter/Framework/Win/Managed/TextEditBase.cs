@@ -19,7 +19,6 @@ namespace Cyrofen.Painter.Framework.Win.Managed
 		public unsafe TextEditBase( Cyrofen.Painter.Framework.Win.Unmanaged.MaskedEdit* pUnmanagedFrameworkObject )
 		{
 			mpUnmanagedObject = pUnmanagedFrameworkObject;
-			mrefManagedObject = null;
 			mrefManagedObject = new Cyrofen.Painter.Framework.Win.Assembly.MaskedEdit( this );
 		}
 
