@@ -54,11 +54,6 @@ internal unsafe partial class Module1
         CreateFrameworkObject(inpObject);
     }
 
-    internal static void ReleaseRecentItemObject(Framework.Object* inpObject)
-    {
-        CreateFrameworkObject(inpObject);
-    }
-
     internal static void CreateLayerView(Framework.LayerView* inpView)
     {
         CreateFrameworkObject((Framework.Object*)inpView);
@@ -74,7 +69,7 @@ internal unsafe partial class Module1
         CreateFrameworkObject((Framework.Object*)inpPreview);
     }
 
-    internal static void RefreshColorMixerControl(ColorMixerControl* inpMixer)
+    internal static void CreateColorMixerControl(ColorMixerControl* inpMixer)
     {
         CreateFrameworkObject((Framework.Object*)inpMixer);
     }

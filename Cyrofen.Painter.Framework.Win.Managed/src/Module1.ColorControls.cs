@@ -41,10 +41,10 @@ internal partial class Module1
 		return *(ObjectContainer**)((byte*)self + 4);
 	}
 
-	internal static unsafe void RefreshColorMixerManaged(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self)
+	internal static unsafe void CreateColorMixerBridge(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self)
 	{
 		ColorMixerControl* ptr = (ColorMixerControl*)((byte*)self - 8);
-		RefreshColorMixerControl(ptr);
+		CreateColorMixerControl(ptr);
 		(GetGcHandleTarget(*(ManagedObjectBase**)ptr) as Cyrofen.Painter.Framework.Win.Managed.ColorMixer).create();
 	}
 

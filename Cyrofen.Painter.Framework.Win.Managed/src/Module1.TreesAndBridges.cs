@@ -143,7 +143,7 @@ internal partial class Module1 {
 	internal static unsafe @Cyrofen.Painter.Framework.LayoutObject* GetGroupBoxLayoutObject(@Cyrofen.Painter.Framework.GroupBox* a) => a->mpLayoutObject;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* GetGroupBoxContainer(@Cyrofen.Painter.Framework.Win.Unmanaged.GroupBox* a) => a->@__pBridge;
 	internal static unsafe @Cyrofen.Painter.Framework.PaletteLayout* GetBarLayoutPaletteLayout(@Cyrofen.Painter.Framework.BarLayout* a) => a->GroupBoxLayout;
-	internal static unsafe void DestroyGroupBoxBase(@Cyrofen.Painter.Framework.Win.Unmanaged.GroupBox* a) {CreateFrameworkObject((@Cyrofen.Painter.Framework.Object*)((byte*)a+-432));(GetGcHandleTarget(*(@ManagedObjectBase**)((byte*)a-8)) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox).create();}
+	internal static unsafe void CreateGroupBoxBridge(@Cyrofen.Painter.Framework.Win.Unmanaged.GroupBox* a) {CreateFrameworkObject((@Cyrofen.Painter.Framework.Object*)((byte*)a+-432));(GetGcHandleTarget(*(@ManagedObjectBase**)((byte*)a-8)) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox).create();}
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.GroupBox GetManagedGroupBox(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox;
 	internal static unsafe @Cyrofen.Painter.Framework.Win.Managed.GroupBox GetManagedGroupBoxAlt(@Cyrofen.Painter.Framework.Win.Managed.ObjectContainer* a) => GetGcHandleTarget((@ManagedObjectBase*)a) as @Cyrofen.Painter.Framework.Win.Managed.GroupBox;
 	internal static void InitImageButtonField() {imageButtonField = CreateStaticId();}

@@ -86,7 +86,7 @@ internal partial class Module1
         return *(Managed.ObjectContainer**)((byte*)view + 4);
     }
 
-    internal static unsafe void DisposeImageListView(Unmanaged.ImageListView* view)
+    internal static unsafe void CreateImageListViewBridge(Unmanaged.ImageListView* view)
     {
         CreateFrameworkObject((Framework.Object*)((byte*)view - 96));
         (GetGcHandleTarget(*(ManagedObjectBase**)((byte*)view - 8)) as Managed.ImageListView).create();
@@ -282,7 +282,7 @@ internal partial class Module1
         return *(Managed.ObjectContainer**)((byte*)view + 4);
     }
 
-    internal static unsafe void DisposeLayerView(Unmanaged.LayerView* view)
+    internal static unsafe void CreateLayerViewBridge(Unmanaged.LayerView* view)
     {
         Unmanaged.LayerView* bridge = (Unmanaged.LayerView*)((byte*)view - 8);
         CreateLayerView((Framework.LayerView*)bridge);
@@ -368,7 +368,7 @@ internal partial class Module1
         return *(Managed.ObjectContainer**)((byte*)view + 4);
     }
 
-    internal static unsafe void DisposeLibraryCollectionView(Unmanaged.LibraryCollectionView* view)
+    internal static unsafe void CreateLibraryCollectionViewBridge(Unmanaged.LibraryCollectionView* view)
     {
         Unmanaged.LibraryCollectionView* bridge = (Unmanaged.LibraryCollectionView*)((byte*)view - 8);
         CreateLibraryCollectionView((Framework.LibraryCollectionView*)bridge);
@@ -684,7 +684,7 @@ internal partial class Module1
         return *(Managed.ObjectContainer**)((byte*)preview + 4);
     }
 
-    internal static unsafe void DisposeBrushDabPreview(Unmanaged.BrushDabPreview* preview)
+    internal static unsafe void CreateBrushDabPreviewBridge(Unmanaged.BrushDabPreview* preview)
     {
         Unmanaged.BrushDabPreview* bridge = (Unmanaged.BrushDabPreview*)((byte*)preview - 8);
         CreateBrushDabPreview((Framework.BrushDabPreview*)bridge);

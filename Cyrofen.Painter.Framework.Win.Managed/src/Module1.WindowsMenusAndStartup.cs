@@ -39,9 +39,9 @@ internal partial class Module1
 		return *(Managed.ObjectContainer**)((byte*)view + 4);
 	}
 
-	internal static unsafe void ReleaseRecentItemView(Unmanaged.RecentItemView* view)
+	internal static unsafe void CreateRecentItemViewBridge(Unmanaged.RecentItemView* view)
 	{
-		ReleaseRecentItemObject((Framework.Object*)((byte*)view - 152));
+		CreateFrameworkObject((Framework.Object*)((byte*)view - 152));
 		(GetGcHandleTarget(*(ManagedObjectBase**)((byte*)view - 8)) as Managed.RecentItemView).create();
 	}
 

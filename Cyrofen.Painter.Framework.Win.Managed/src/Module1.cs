@@ -649,7 +649,7 @@ internal unsafe partial class Module1 {
         return (uint)((int*)buffer)[1];
     }
 
-    internal static void RecreateChannelView(Unmanaged.ChannelView* view) {
+    internal static void CreateChannelViewBridge(Unmanaged.ChannelView* view) {
         CreateFrameworkObject((Framework.Object*)((byte*)view - 96));
         ManagedObjectBase* holder = *(ManagedObjectBase**)((byte*)view - 8);
         (GetGcHandleTarget(holder) as Managed.ChannelView).create();
