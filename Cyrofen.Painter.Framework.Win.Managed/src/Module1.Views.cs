@@ -1,6 +1,5 @@
 using System;
 using Cyrofen.Painter.DataBinding;
-using PeldavelPref.Detail;
 using Framework = Cyrofen.Painter.Framework;
 using Managed = Cyrofen.Painter.Framework.Win.Managed;
 using Unmanaged = Cyrofen.Painter.Framework.Win.Unmanaged;
@@ -71,7 +70,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe std.StringBuffer* AppendString(std.StringBuffer* target, std.StringBuffer* right)
+    internal static unsafe std.StringBuffer* CopyString(std.StringBuffer* target, std.StringBuffer* right)
     {
         return AssignString(target, right);
     }
