@@ -54,26 +54,6 @@ internal unsafe partial class Module1
         CreateFrameworkObject(inpObject);
     }
 
-    internal static void CreateLayerView(Framework.LayerView* inpView)
-    {
-        CreateFrameworkObject((Framework.Object*)inpView);
-    }
-
-    internal static void CreateLibraryCollectionView(Framework.LibraryCollectionView* inpView)
-    {
-        CreateFrameworkObject((Framework.Object*)inpView);
-    }
-
-    internal static void CreateBrushDabPreview(Framework.BrushDabPreview* inpPreview)
-    {
-        CreateFrameworkObject((Framework.Object*)inpPreview);
-    }
-
-    internal static void CreateColorMixerControl(ColorMixerControl* inpMixer)
-    {
-        CreateFrameworkObject((Framework.Object*)inpMixer);
-    }
-
     /// <summary> The framework's destroy of an object. </summary>
     internal static void DestroyFrameworkObject(Framework.Object* inpObject)
     {

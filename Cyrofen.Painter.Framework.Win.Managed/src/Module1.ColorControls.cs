@@ -44,7 +44,7 @@ internal partial class Module1
 	internal static unsafe void CreateColorMixerBridge(Cyrofen.Painter.Framework.Win.Unmanaged.ColorMixer* self)
 	{
 		ColorMixerControl* ptr = (ColorMixerControl*)((byte*)self - 8);
-		CreateColorMixerControl(ptr);
+		CreateFrameworkObject((Cyrofen.Painter.Framework.Object*)ptr);
 		(GetGcHandleTarget(*(ManagedObjectBase**)ptr) as Cyrofen.Painter.Framework.Win.Managed.ColorMixer).create();
 	}
 

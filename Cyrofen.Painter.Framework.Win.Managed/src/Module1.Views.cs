@@ -284,7 +284,7 @@ internal partial class Module1
     internal static unsafe void CreateLayerViewBridge(Unmanaged.LayerView* view)
     {
         Unmanaged.LayerView* bridge = (Unmanaged.LayerView*)((byte*)view - 8);
-        CreateLayerView((Framework.LayerView*)bridge);
+        CreateFrameworkObject((Framework.Object*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.LayerView).create();
     }
 
@@ -370,7 +370,7 @@ internal partial class Module1
     internal static unsafe void CreateLibraryCollectionViewBridge(Unmanaged.LibraryCollectionView* view)
     {
         Unmanaged.LibraryCollectionView* bridge = (Unmanaged.LibraryCollectionView*)((byte*)view - 8);
-        CreateLibraryCollectionView((Framework.LibraryCollectionView*)bridge);
+        CreateFrameworkObject((Framework.Object*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.LibraryCollectionView).create();
     }
 
@@ -686,7 +686,7 @@ internal partial class Module1
     internal static unsafe void CreateBrushDabPreviewBridge(Unmanaged.BrushDabPreview* preview)
     {
         Unmanaged.BrushDabPreview* bridge = (Unmanaged.BrushDabPreview*)((byte*)preview - 8);
-        CreateBrushDabPreview((Framework.BrushDabPreview*)bridge);
+        CreateFrameworkObject((Framework.Object*)bridge);
         (GetGcHandleTarget(*(ManagedObjectBase**)bridge) as Managed.BrushDabPreview).create();
     }
 
